@@ -26,7 +26,6 @@ namespace AspNetCoreGeneratedDocument
     internal sealed class Views_DocBanner_Add : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<RMS.Utility.Models.DocBannerVM>
     #nullable disable
     {
-        [global::System.Runtime.CompilerServices.CreateNewOnMetadataUpdateAttribute]
         #nullable restore
         public async override global::System.Threading.Tasks.Task ExecuteAsync()
         {

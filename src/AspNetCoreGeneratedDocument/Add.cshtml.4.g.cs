@@ -73,7 +73,6 @@ using Microsoft.AspNetCore.Http;
     #nullable disable
     #nullable restore
 #line 10 "/Views/_ViewImports.cshtml"
-using Microsoft.AspNetCore.Http.Internal;
 
 #line default
 #line hidden

@@ -26,7 +26,6 @@ namespace AspNetCoreGeneratedDocument
     internal sealed class Views_Dashboard_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     #nullable disable
     {
-        [global::System.Runtime.CompilerServices.CreateNewOnMetadataUpdateAttribute]
         public override async global::System.Threading.Tasks.Task ExecuteAsync()
         {
             #nullable restore

@@ -27,7 +27,6 @@ namespace AspNetCoreGeneratedDocument
     internal sealed class Views_DocBanner_List : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     #nullable disable
     {
-        [global::System.Runtime.CompilerServices.CreateNewOnMetadataUpdateAttribute]
         #nullable restore
         public async override global::System.Threading.Tasks.Task ExecuteAsync()
         {

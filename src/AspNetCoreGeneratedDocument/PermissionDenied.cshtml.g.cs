@@ -25,7 +25,6 @@ namespace AspNetCoreGeneratedDocument
     internal sealed class Views_Error_PermissionDenied : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<dynamic>
     #nullable disable
     {
-        [global::System.Runtime.CompilerServices.CreateNewOnMetadataUpdateAttribute]
         #nullable restore
         public async override global::System.Threading.Tasks.Task ExecuteAsync()
         {

@@ -37,6 +37,8 @@ namespace RMS.Utility.Models
         [Required(ErrorMessage = "Este campo es requerido.")]
 
         public Status TechStatus { get; set; }
+        public List<RMS.Web.UsersList> UserReq { get; set; } = new List<RMS.Web.UsersList>();
+        public List<RMS.Web.UsersList> UserRequest { get; set; } = new List<RMS.Web.UsersList>();
 
 
     }

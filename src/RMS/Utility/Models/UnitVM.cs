@@ -51,6 +51,8 @@ namespace RMS.Utility.Models
         public string BuildingId { get; set; }
 
         public Status UnitStatus { get; set; }
+        public Guid UId { get; set; }
+        public string UName { get; set; }
 
     }
 }
