@@ -13,7 +13,7 @@ namespace RMS.Utility
         public DbSet<Management> Managements { get; set; }
         public DbSet<Table> Tables { get; set; }
         public DbSet<Slot> Slots { get; set; }
-        public DbSet<ServiceProvider> ServiceProviders { get; set; }
+        public DbSet<Provider> Providers { get; set; }
         public DbSet<Inquiry> Inquiries { get; set; }
         public DbSet<FacilityBooking> FacilityBookings { get; set; }
         public DbSet<DocBanner> DocBanners { get; set; }

@@ -57,7 +57,7 @@ namespace RMS.Entity.Entities
         public DateTime CreatedOn { get; set; }
     }
 
-    public class ServiceProvider
+    public class Provider
     {
         [Key] public Guid Id { get; set; }
         public string Name { get; set; }

@@ -89,11 +89,11 @@ namespace RMS.Services
         }
     }
 
-    public class ServiceProviderService : CrudService<ServiceProvider, SerProviderVM>, IServiceProviderService
+    public class ServiceProviderService : CrudService<Provider, SerProviderVM>, IServiceProviderService
     {
-        public ServiceProviderService(IRepository<ServiceProvider> repository) : base(repository) { }
+        public ServiceProviderService(IRepository<Provider> repository) : base(repository) { }
 
-        protected override Task Fill(SerProviderVM vm, ServiceProvider entity)
+        protected override Task Fill(SerProviderVM vm, Provider entity)
         {
             entity.ImageCount = vm.ProviderImage.Count(i => i.ImageFile != null);
             return Task.CompletedTask;

@@ -26,17 +26,20 @@ namespace RMS.Utility.Constants
         public const string ERROR = "Error";
     }
 
+    public static class UserConstants
+    {
+        /// <summary>Base address of the REST API, read from appsettings.json ("Api:BaseUrl") at start.</summary>
+        public static string UserApiUrl { get; set; }
+    }
+}
+
+namespace RMS.Utility
+{
     /// <summary>Session keys set at sign-in.</summary>
     public static class WC
     {
         public const string SessionId = "SessionId";
         public const string SessionUserId = "SessionUserId";
         public const string SessionConstructCompanyId = "SessionConstructId";
-    }
-
-    public static class UserConstants
-    {
-        /// <summary>Base address of the REST API, read from appsettings.json ("Api:BaseUrl") at start.</summary>
-        public static string UserApiUrl { get; set; }
     }
 }

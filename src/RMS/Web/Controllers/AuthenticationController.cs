@@ -14,9 +14,11 @@ using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Hosting;
 using JalneniaWeb.Utils;
+using AuthenticationService = RMS.Web.Protos.AuthenticationService;
 
 namespace RMS.Web.Controllers
 {
+    [AllowAnonymous]
     public class AuthenticationController : Controller
     {
         #region Login

@@ -9,6 +9,7 @@ using RMS.Utility.Models;
 
 namespace RMS.Web.Controllers
 {
+    [Microsoft.AspNetCore.Authorization.AllowAnonymous]
     public class ErrorController : Controller
     {
         [HttpGet]

@@ -11,6 +11,7 @@ using RMS.Utility.Models;
 using RMS.Utility.Helper;
 using System.Collections.Generic;
 using System.Linq;
+using Enum = System.Enum;
 
 namespace RMS.Web.Controllers
 {
@@ -59,8 +60,8 @@ namespace RMS.Web.Controllers
                 if (response.IsSuccessStatusCode)
                 {
                     dynamic result = JsonConvert.DeserializeObject<dynamic>(json);
-                    TempData["Status"] = result.status;
-                    TempData["Msg"] = result.message;
+                    TempData["Status"] = (string)result.status;
+                    TempData["Msg"] = (string)result.message;
 
 
                     if (technicianVM.Id != Guid.Empty)
@@ -75,8 +76,8 @@ namespace RMS.Web.Controllers
                 else
                 {
                     dynamic result = JsonConvert.DeserializeObject<dynamic>(json);
-                    TempData["Status"] = result.status;
-                    TempData["Msg"] = result.message;
+                    TempData["Status"] = (string)result.status;
+                    TempData["Msg"] = (string)result.message;
                 }
             }
             else

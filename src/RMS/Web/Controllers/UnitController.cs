@@ -170,7 +170,7 @@ namespace RMS.Web.Controllers
             {
 
                 dynamic Data = JsonConvert.DeserializeObject<dynamic>(result);
-                TempData["Status"] = Data.status;
+                TempData["Status"] = (string)Data.status;
                 TempData["Msg"] = $"Propiedad {Data.status}";
 
                 if (unit.Id != null)
@@ -186,8 +186,8 @@ namespace RMS.Web.Controllers
             else
             {
                 dynamic Data = JsonConvert.DeserializeObject<dynamic>(result);
-                TempData["Status"] = Data.status;
-                TempData["Msg"] = Data.message;
+                TempData["Status"] = (string)Data.status;
+                TempData["Msg"] = (string)Data.message;
                 return RedirectToAction(nameof(View));
             }
         }

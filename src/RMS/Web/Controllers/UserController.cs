@@ -90,35 +90,35 @@ namespace RMS.Web.Controllers
                 if (data.status == "error")
                 {
 
-                    TempData["Status"] = data.status;
+                    TempData["Status"] = (string)data.status;
 
-                    TempData["Msg"] = data.message;
+                    TempData["Msg"] = (string)data.message;
 
                 }
                 if (response.IsSuccessStatusCode)
                 {
                     if (userVM.Id.ToString() == "00000000-0000-0000-0000-000000000000")
                     {
-                        TempData["Status"] = data.status;
-                        TempData["Msg"] = data.message;
+                        TempData["Status"] = (string)data.status;
+                        TempData["Msg"] = (string)data.message;
 
 
                         return RedirectToAction(nameof(Add), new { msg = data.message, status = data.status });
                     }
                     else
                     {
-                        TempData["r_id"] = data.resid;
-                        TempData["Status"] = data.status;
+                        TempData["r_id"] = (string)data.resid;
+                        TempData["Status"] = (string)data.status;
 
-                        TempData["Msg"] = data.message;
+                        TempData["Msg"] = (string)data.message;
                         return RedirectToAction(nameof(List));
                     }
 
                 }
                 else
                 {
-                    TempData["Status"] = data.status;
-                    TempData["Msg"] = data.message;
+                    TempData["Status"] = (string)data.status;
+                    TempData["Msg"] = (string)data.message;
 
                     return View(userVM);
                 }
