@@ -169,7 +169,7 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
 
         <div class=""form-group"">
             <label for=""BuildingCode"">Building Code:</label>
-            <input type=""text"" name=""builiding"" required
+            <input type=""text"" name=""BuildingCode"" required
                    placehold");
             WriteLiteral(@"er=""Building Code..."" minlength=""4"" maxlength=""10"" title=""Minimum length is 5 characters and Maximum length is 10 characters""
                    class=""form-control"">");

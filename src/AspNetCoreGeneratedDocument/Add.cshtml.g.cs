@@ -158,7 +158,7 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
                 Building Code:
                 <span class=""text-danger"">*</span>
             </label>
-            <input type=""text"" name=""buildingCode""
+            <input type=""text"" name=""bCode""
                    required minlength=""4"" maxlength=""5"" placeholder=""Building Code..."" pattern=""[A-Z]{4,5}""
                    title=""Minimum length is 5 characters and Maximum length is 10 characters""
                    class=""form-control"" />
@@ -166,7 +166,7 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
 
         <div class=""form-group"">
             <label> Building Name: <span class=""text-danger"">*</span></label>
-            <input type=""text"" name=""name"" maxlength=""45"" required placeholder=""Building Name...""
+            <input type=""text"" name=""bName"" maxlength=""45"" required placeholder=""Building Name...""
                    class=""form-control"" />
         </div>
         <div class=""form-row form-group"">

@@ -112,8 +112,8 @@ namespace RMS.Web.Controllers
         {
             AccountsGrpcService.AccountsGrpcServiceClient accountGrpc = new AccountsGrpcService.AccountsGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await accountGrpc.AddorEditAsync(accountsVM);
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("Add", "Accounts", new { area = "admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("Add", "Accounts", new { msg = res[0], Status = res[1] });
 
         }
 
@@ -133,8 +133,8 @@ namespace RMS.Web.Controllers
             AccountsGrpcService.AccountsGrpcServiceClient accountsGrpc = new AccountsGrpcService.AccountsGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await accountsGrpc.UpdateAsync(accountsVM);
 
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("List", "Accounts", new { area = "admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("List", "Accounts", new { msg = res[0], Status = res[1] });
 
         }
 
@@ -145,8 +145,8 @@ namespace RMS.Web.Controllers
             AccountsGrpcService.AccountsGrpcServiceClient accountsGrpc = new AccountsGrpcService.AccountsGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await accountsGrpc.UpdateAsync(accountsVM);
 
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("MyAccount", "Accounts", new { area = "", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("List", "Accounts", new { msg = res[0], Status = res[1] });
 
         }
         #endregion
@@ -243,7 +243,7 @@ namespace RMS.Web.Controllers
             AccountsListVM accountsListVM = new AccountsListVM();
             var accountsRes = await accountsGrpc.GetAccountsListAsync(req);
 
-            foreach (AccountsRes item in accountsRes.Response.Where(p => p.PaymentStatus == 0))
+            foreach (AccountsRes item in accountsRes.Response)
             {
 
 
@@ -319,8 +319,8 @@ namespace RMS.Web.Controllers
             AccountsReq accountsReq = new AccountsReq();
             accountsReq.AcctId = aId.ToString();
             var result = await accountsGrpc.DeleteAsync(accountsReq);
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("AccountList", "Accounts", new { area = "admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("AccountList", "Accounts", new { msg = res[0], Status = res[1] });
         }
 
         #endregion

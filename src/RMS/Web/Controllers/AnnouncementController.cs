@@ -139,8 +139,8 @@ namespace RMS.Web.Controllers
         {
             AnnouncementGrpcService.AnnouncementGrpcServiceClient announcementGrpc = new AnnouncementGrpcService.AnnouncementGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await announcementGrpc.AddorEditAsync(announcementVM);
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("Add", "Announcement", new { area = "admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("Add", "Announcement", new { msg = res[0], Status = res[1] });
 
         }
 
@@ -313,8 +313,8 @@ namespace RMS.Web.Controllers
             AnnouncementReq announcementReq = new AnnouncementReq();
             announcementReq.AId = aId.ToString();
             var result = await announcementGrpc.DeleteAsync(announcementReq);
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("List", "Announcement", new { area = "admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("List", "Announcement", new { msg = res[0], Status = res[1] });
         }
 
         #endregion

@@ -13,6 +13,7 @@ using System.Security.Claims;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Hosting;
+using RMS.Utility;
 using JalneniaWeb.Utils;
 using AuthenticationService = RMS.Web.Protos.AuthenticationService;
 
@@ -31,9 +32,10 @@ namespace RMS.Web.Controllers
            
             if (User.Identity.IsAuthenticated)
             {
-                return RedirectToAction("Dashboard", "Dashboard");
+                return RedirectToAction("Index", "Dashboard");
             }
             ViewData[CrudConstants.ReturnUrl] = returnUrl;
+            if (returnUrl != null) Response.Cookies.Append("jwtReturnUrl", returnUrl);
             return View();
         }
 
@@ -46,6 +48,7 @@ namespace RMS.Web.Controllers
         [AllowAnonymous]
         public async Task<IActionResult> SignIn(UserVM userVM)
         {
+                if (!ModelState.IsValid) return View(userVM);
                 AuthenticationService.AuthenticationServiceClient authenticationServiceClient = new AuthenticationService.AuthenticationServiceClient(ServiceHelper.GrpcChannel);
                 AuthenticationReq req = new AuthenticationReq();
 
@@ -58,7 +61,11 @@ namespace RMS.Web.Controllers
 
                 if (authResult.UserRes.Status == 6)
                 {
-                return RedirectToAction("SignIn", "Authentication", new { area = "Admin", msg = "*Your are InActiive Mode Please Conatct With Admin", Status = "block" });
+                return RedirectToAction("SignIn", "Authentication", new { msg = "*Your are InActiive Mode Please Conatct With Admin", Status = "block" });
+                }
+                else if (authResult.UserRes.Status != 1)
+                {
+                return RedirectToAction("SignIn", "Authentication", new { msg = "*Wrong user name or password", Status = "Error" });
                 }
 
                  else
@@ -88,6 +95,9 @@ namespace RMS.Web.Controllers
                     }
                     HttpContext.Session.SetString("JsonToken", authResult.UserRes.Token);
                         HttpContext.Session.SetString("RefToken", authResult.UserRes.RefreshToken);
+                        HttpContext.Session.SetString("Password", req.Password);
+                        foreach (var key in new[] { WC.SessionId, WC.SessionUserId, WC.SessionConstructCompanyId })
+                            HttpContext.Session.SetString(key, authResult.UserRes.UserId);
 
                         var returnURL = Request.Cookies["jwtReturnUrl"];
                         if(returnURL!=null)
@@ -97,11 +107,11 @@ namespace RMS.Web.Controllers
                             {
                                 return Redirect(returnURL);
                             }
-                            return RedirectToAction("Dashboard", "Dashboard");
+                            return RedirectToAction("Index", "Dashboard");
                         }
                         else
                         {
-                            return RedirectToAction("Dashboard", "Dashboard");
+                            return RedirectToAction("Index", "Dashboard");
                         }
                         
                     
@@ -166,6 +176,8 @@ namespace RMS.Web.Controllers
             req.ApiUrl = UserConstants.UserApiUrl;
             req.UserName = forgotPasswordVM.UserName;
             req.Email = forgotPasswordVM.Email;
+            resetReq.UserName = forgotPasswordVM.UserName;
+            resetReq.Email = forgotPasswordVM.Email;
             var res = await authenticationServiceClient.ForgotPasswordAsync(req);
             if (res != null)
             {
@@ -245,7 +257,7 @@ namespace RMS.Web.Controllers
                     var result = await userGrpc.UpdatePasstoResidentAsync(userVM);
 
                     //Send Email              
-                    string ActionUrl = System.Configuration.ConfigurationManager.AppSettings["BaseURL"] + "/Resident/Account/XLogin";
+                    string ActionUrl = System.Configuration.ConfigurationManager.AppSettings["BaseURL"] + "/Authentication/SignIn";
 
                     Dictionary<string, string> ListString = new Dictionary<string, string>();
                     ListString.Add("RESETLINK", ActionUrl);
@@ -263,7 +275,7 @@ namespace RMS.Web.Controllers
                     
                     return RedirectToAction("SignIn", "Authentication", new { msg = "*Password Successfully Reset, Please Login using the New Password", Status = "Success" });
                 else
-                    return RedirectToAction("XLogin", "Account", new { area = "Resident", msg = "Password Successfully Reset, Please Login using the New Password", Status = "Success" });
+                    return RedirectToAction("SignIn", "Authentication", new { msg = "Password Successfully Reset, Please Login using the New Password", Status = "Success" });
 
             }
 
@@ -334,23 +346,23 @@ namespace RMS.Web.Controllers
                         var result = await userGrpc.UpdatePasstoResidentAsync(userVM);
                     }
 
-                    return RedirectToAction("XLogin", "Account", new { area = "Resident", msg = "Password Successfully Reset, Please Login using the New Password", Status = "Success" });
+                    return RedirectToAction("SignIn", "Authentication", new { msg = "Password Successfully Reset, Please Login using the New Password", Status = "Success" });
 
                 }
 
                 else if (response.JsonToken == "Expired")
                 {
-                    return RedirectToAction("XLogin", "Account", new { area = "Resident", msg = "*URL Expired", Status = "Error" });
+                    return RedirectToAction("SignIn", "Authentication", new { msg = "*URL Expired", Status = "Error" });
                 }
                 else if (response.JsonToken == "Already")
                 {
-                    return RedirectToAction("XLogin", "Account", new { area = "Resident", msg = "*URL Already Used", Status = "Error" });
+                    return RedirectToAction("SignIn", "Authentication", new { msg = "*URL Already Used", Status = "Error" });
                 }
                 else if (response.JsonToken == "Changed")
                 {
-                    return RedirectToAction("XLogin", "Account", new { area = "Resident", msg = "*Password Changed Please Try Again", Status = "Error" });
+                    return RedirectToAction("SignIn", "Authentication", new { msg = "*Password Changed Please Try Again", Status = "Error" });
                 }
-                return RedirectToAction("XLogin", "Account", new { area = "Resident", msg = "*URL Expired", Status = "Error" });
+                return RedirectToAction("SignIn", "Authentication", new { msg = "*URL Expired", Status = "Error" });
 
             }
 
@@ -376,10 +388,10 @@ namespace RMS.Web.Controllers
             req.Password = HttpContext.Session.GetString("Password");
             req.RefreshToken = HttpContext.Session.GetString("RefToken");
             var result = await authenticationServiceClient.RefreshTokenAsync(req);
-            string[] res = result.ToString().Split(",");
+            string[] res = result.Status == "" ? new[] { result.Message } : new[] { result.Message, result.Status };
             if (res.Length > 1)
             {
-                return RedirectToAction("SignIn", "Authentication",new { area="Admin", msg = res[0], Status = res[1] });
+                return RedirectToAction("SignIn", "Authentication",new { msg = res[0], Status = res[1] });
             }
 
             return PartialView(CrudConstants.SuperAdminDashboard);

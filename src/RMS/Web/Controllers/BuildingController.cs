@@ -30,6 +30,7 @@ namespace RMS.Web.Controllers
                 this.ViewData[CrudConstants.ShowAlert] = CrudConstants.BlockShowAlert;
                 this.ViewData[CrudConstants.Msg] = msg;
                 this.ViewData[CrudConstants.Status] = Status;
+                TempData["message"] = msg;
             }
             else
             {
@@ -74,8 +75,8 @@ namespace RMS.Web.Controllers
         {
             BuildingGrpcService.BuildingGrpcServiceClient buildingGrpc = new BuildingGrpcService.BuildingGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await buildingGrpc.AddorEditAsync(buildingVM);
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("Add", "Building", new { area = "Admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("Add", "Building", new { msg = res[0], Status = res[1] });
         }
 
         #endregion
@@ -98,6 +99,7 @@ namespace RMS.Web.Controllers
                 this.ViewData[CrudConstants.ShowAlert] = CrudConstants.BlockShowAlert;
                 this.ViewData[CrudConstants.Msg] = msg;
                 this.ViewData[CrudConstants.Status] = Status;
+                TempData["message"] = msg;
             }
             else
             {
@@ -155,8 +157,8 @@ namespace RMS.Web.Controllers
             BuildingReq buildingReq = new BuildingReq();
             buildingReq.BId = bId.ToString();
             var result = await buildingGrpc.DeleteAsync(buildingReq);
-            string[] res = result.ToString().Split(",");
-            return RedirectToAction("List", "Building", new { area = "Admin", msg = res[0], Status = res[1] });
+            string[] res = { result.Message, result.Status };
+            return RedirectToAction("List", "Building", new { msg = res[0], Status = res[1] });
         }
 
         #endregion

@@ -98,7 +98,7 @@ namespace RMS.Web.Controllers
                 {
                     status = Data.status,
                     msg = Data.message,
-                    residenceId = Data.residenceId,
+                    rId = model.BuildingId,
                 });
             }
             else
@@ -155,7 +155,7 @@ namespace RMS.Web.Controllers
             }
             else
             {
-                return RedirectToAction("View", "building", new { id = bId });
+                return RedirectToAction(nameof(View), new { rId = bId });
             }
         }
 
@@ -176,7 +176,7 @@ namespace RMS.Web.Controllers
                 if (unit.Id != null)
 
                 {
-                    return RedirectToAction(nameof(View), new { id = unit.Id });
+                    return RedirectToAction(nameof(View), new { rId = unit.BuildingId });
                 }
                 else
                 {
