@@ -153,6 +153,8 @@ namespace RMS.Backend
                 user.Password = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(user.Password));
                 store.Users.Add(user);
             }
+            store.Buildings.AddRange(seed.Buildings);
+            store.Units.AddRange(seed.Units);
             store.Visitors.AddRange(seed.Visitors);
             return store;
         }
