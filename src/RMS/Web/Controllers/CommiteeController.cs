@@ -1,8 +1,6 @@
 /*
- * Handles committee add, list and delete requests, each answered by a redirect rather than a view.
- * The GET Add passes its message and status to the List action of the controller named Committee.
- * List, the POST Add and deletions with a non-empty id all end on Error/Unknown. Only
- * DeleteCommitee checks its input: an empty id goes back to List with status 400.
+ * Handles committee add, list and delete requests. DeleteCommitee sends an empty id back to List
+ * with status 400 and an unknown one to Error/Unknown.
  */
 using System;
 using System.Collections.Generic;
@@ -21,6 +19,9 @@ namespace RMS.Web.Controllers
 {
     public class CommiteeController : Controller
     {
+        private readonly IMediator _mediator;
+
+        public CommiteeController(IMediator mediator) => _mediator = mediator;
         [HttpGet]
         public async Task<IActionResult> Add(string msg, string Status, Guid cId)
         {
@@ -30,9 +31,9 @@ namespace RMS.Web.Controllers
 
             try
             {
-                // The target controller is named Committee, and msg and Status travel as query
-                // values whatever cId holds.
-                return RedirectToAction("List", "Committee", new { msg, Status });
+                ViewBag.Msg = msg;
+                ViewBag.Status = Status;
+                return View(cId == Guid.Empty ? new CommiteeVM() : await _mediator.Send(new GetCommiteeQuery(cId)) ?? new CommiteeVM());
             }
             catch (Exception ex)
             {
@@ -44,8 +45,10 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(CommiteeVM CommiteeVM)
         {
-            // Whatever committee data is posted, the result is the error page with status 500.
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve history of issue.", Status = StatusCodes.Status500InternalServerError });
+            if (string.IsNullOrWhiteSpace(CommiteeVM.MemberName))
+                return RedirectToAction("Add", "Commitee", new { msg = "Member name is required.", Status = StatusCodes.Status400BadRequest });
+            await _mediator.Send(new SaveCommiteeCommand(CommiteeVM));
+            return RedirectToAction("List", "Commitee", new { msg = "Committee member saved", Status = "Success" });
 
         }
 
@@ -57,10 +60,9 @@ namespace RMS.Web.Controllers
 
             try
             {
-
-
-
-                return RedirectToAction("Unknown", "Error", new { msg, Status });
+                ViewBag.Msg = msg;
+                ViewBag.Status = Status;
+                return View(await _mediator.Send(new GetCommiteesQuery()));
             }
             catch (Exception ex)
             {
@@ -77,12 +79,14 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> DeleteCommitee(Guid cId)
         {
             // A missing or unparsable cId query value binds to Guid.Empty, so both cases take this
-            // 400 branch. Any other id ends on the error page with status 500.
+            // 400 branch.
             if (cId == Guid.Empty)
             {
-                return RedirectToAction("List", "Committee", new { msg = "Please, Provide commiteeId.", Status = StatusCodes.Status400BadRequest });
+                return RedirectToAction("List", "Commitee", new { msg = "Please, Provide commiteeId.", Status = StatusCodes.Status400BadRequest });
             }
-            return RedirectToAction("Unknown", "Error", new { msg = "Complaint Image not Found", Status = StatusCodes.Status500InternalServerError });
+            if (await _mediator.Send(new DeleteCommiteeCommand(cId)))
+                return RedirectToAction("List", "Commitee", new { msg = "Committee member deleted", Status = "Success" });
+            return RedirectToAction("Unknown", "Error", new { msg = "Committee member not Found", Status = StatusCodes.Status404NotFound });
 
         }
     }

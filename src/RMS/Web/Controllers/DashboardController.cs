@@ -1,6 +1,5 @@
 /*
- * Serves the dashboard entry point, which sends every request to the Unknown error page with
- * status 500 and a fixed message.
+ * Serves the dashboard entry point: the counts of the app's own records.
  */
 using MediatR;
 using Microsoft.AspNetCore.Authorization;
@@ -20,9 +19,13 @@ namespace RMS.Web.Controllers
 {
     public class DashboardController : Controller
     {
+        private readonly IMediator _mediator;
+
+        public DashboardController(IMediator mediator) => _mediator = mediator;
+
         public async Task<IActionResult> Index()
         {
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve history of issue.", Status = StatusCodes.Status500InternalServerError });
+            return View(await _mediator.Send(new GetDashboardQuery()));
         }
     }
 }

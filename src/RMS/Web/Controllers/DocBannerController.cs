@@ -1,8 +1,6 @@
 /*
- * Handles document banner add, list, lookup and delete requests, answering each with a redirect.
- * The GET Add forwards its message and status to List, which passes them on to Error/Unknown. The
- * POST Add and deletions with a non-empty id go to the error page directly with status 500.
- * DeleteDocBanner sends an empty id back to List with status 400.
+ * Handles document banner add, list, image and delete requests. A banner that is not found ends on
+ * Error/Unknown. DeleteDocBanner sends an empty id back to List with status 400.
  */
 using System;
 using System.Collections.Generic;
@@ -21,6 +19,9 @@ namespace RMS.Web.Controllers
 {
     public class DocBannerController : Controller
     {
+        private readonly IMediator _mediator;
+
+        public DocBannerController(IMediator mediator) => _mediator = mediator;
         [HttpGet]
         public async Task<IActionResult> Add(string msg, string Status, Guid dbId)
         {
@@ -30,8 +31,11 @@ namespace RMS.Web.Controllers
 
             try
             {
-                // Whatever dbId holds, the request moves on to List carrying msg and Status.
-                return RedirectToAction("List", "DocBanner", new { msg, Status });
+                ViewBag.Msg = msg;
+                ViewBag.Status = Status;
+                if (dbId == Guid.Empty) return View(new DocBannerVM());
+                var banner = await _mediator.Send(new GetDocBannerQuery(dbId));
+                return banner == null ? RedirectToAction("List", "DocBanner", new { msg = "Banner not found", Status = StatusCodes.Status404NotFound }) : View(banner);
             }
             catch (Exception ex)
             {
@@ -43,8 +47,10 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(DocBannerVM docBannerVM)
         {
-            // Whatever banner data is posted, the result is the error page with status 500.
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve history of issue.", Status = StatusCodes.Status500InternalServerError });
+            if (docBannerVM.Id == Guid.Empty && docBannerVM.file == null)
+                return RedirectToAction("List", "DocBanner", new { type = "empty" });
+            await _mediator.Send(new SaveDocBannerCommand(docBannerVM));
+            return RedirectToAction("List", "DocBanner", new { type = "succ" });
 
         }
 
@@ -56,9 +62,9 @@ namespace RMS.Web.Controllers
 
             try
             {
-
-
-                return RedirectToAction("Unknown", "Error", new { msg, Status });
+                ViewBag.Msg = msg;
+                ViewBag.Status = Status;
+                return View(await _mediator.Send(new GetDocBannersQuery()));
             }
             catch (Exception ex)
             {
@@ -70,7 +76,9 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> GetDocumentById(Guid id)
         {
-            return RedirectToAction("Unknown", "Error", new { msg = "", Status = "" });
+            var file = await _mediator.Send(new GetDocBannerFileQuery(id));
+            if (file != null) return File(file.Data, file.ContentType, file.FileName);
+            return RedirectToAction("Unknown", "Error", new { msg = "Banner not found", Status = StatusCodes.Status404NotFound });
 
         }
 
@@ -83,7 +91,9 @@ namespace RMS.Web.Controllers
             {
                 return RedirectToAction("List", "DocBanner", new { msg = "Please, Provide DocBannerId.", Status = StatusCodes.Status400BadRequest });
             }
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve history of issue.", Status = StatusCodes.Status500InternalServerError });
+            if (await _mediator.Send(new DeleteDocBannerCommand(dbId)))
+                return RedirectToAction("List", "DocBanner", new { msg = "Banner deleted", Status = "Success" });
+            return RedirectToAction("Unknown", "Error", new { msg = "Banner not found", Status = StatusCodes.Status404NotFound });
 
         }
     }
