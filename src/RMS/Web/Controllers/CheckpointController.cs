@@ -1,8 +1,6 @@
 /*
- * Routes checkpoint requests for adding, listing, guard check logs, QR lookup and deletion, and
- * every action answers with a redirect rather than a view. The GET Add sends its message and
- * status to List. List and CheckList pass them on to Error/Unknown, so they reach ErrorController
- * as query-string values. The other actions go straight to the error page with status 500.
+ * Handles checkpoint requests: adding (with its QR image), listing, guard check logs, QR lookup
+ * and deletion. Failures end on Error/Unknown with the message and status in the query string.
  * GenerateQRCode is static and stands apart from the actions: it draws a QR image, saves it under
  * the web root and returns the URL path the site serves it from.
  */
@@ -30,6 +28,9 @@ namespace RMS.Web.Controllers
 {
     public class CheckpointController : Controller
     {
+        private readonly IMediator _mediator;
+
+        public CheckpointController(IMediator mediator) => _mediator = mediator;
 
         [HttpGet]
         public async Task<IActionResult> Add(string msg, string Status,Guid cId)
@@ -41,9 +42,10 @@ namespace RMS.Web.Controllers
 
             try
             {
-                // Whatever cId is, the request goes on to List with the same msg and Status, and
-                // List in turn forwards them to Error/Unknown.
-                return RedirectToAction("List", "Checkpoint", new { msg, Status });
+                TempData["message"] = msg;
+                if (cId == Guid.Empty) return View(new CheckpointVM());
+                var checkpoint = await _mediator.Send(new GetCheckpointQuery(cId));
+                return checkpoint == null ? RedirectToAction("List", "Checkpoint", new { msg = "Checkpoint not found", Status = StatusCodes.Status404NotFound }) : View(checkpoint);
             }
             catch (Exception ex)
             {
@@ -56,8 +58,16 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(CheckpointVM CheckpointVM)
         {
-            // Whatever form is posted, the result is the Unknown error page with status 500.
-            return RedirectToAction("Unknown", "Error", new { msg = "ex.Message", Status = StatusCodes.Status500InternalServerError });
+            try
+            {
+                CheckpointVM.QrCodePath = GenerateQRCode(CheckpointVM.CheckpointCode);
+                await _mediator.Send(new SaveCheckpointCommand(CheckpointVM));
+                return RedirectToAction("List", "Checkpoint", new { msg = "Checkpoint saved", Status = "Success" });
+            }
+            catch (Exception ex)
+            {
+                return RedirectToAction("Unknown", "Error", new { msg = ex.Message, Status = StatusCodes.Status500InternalServerError });
+            }
         }
 
 
@@ -70,8 +80,9 @@ namespace RMS.Web.Controllers
 
             try
             {
-
-                return RedirectToAction("Unknown", "Error", new { msg, Status });
+                ViewBag.Msg = msg;
+                ViewBag.Status = Status;
+                return View(await _mediator.Send(new GetCheckpointsQuery()));
             }
             catch (Exception ex)
             {
@@ -89,9 +100,14 @@ namespace RMS.Web.Controllers
 
 
 
-            // Whatever the date, guard, checkpoint and filter values are, only msg and Status
-            // reach the error page.
-            return RedirectToAction("Unknown", "Error", new { msg, Status });
+            ViewBag.Msg = msg;
+            ViewBag.Status = Status;
+            ViewBag.Checkpoints = await _mediator.Send(new GetCheckpointsQuery());
+            // Without byFilter every log is shown; with it the dates, guard and checkpoint narrow the list.
+            var logs = byFilter
+                ? await _mediator.Send(new GetCheckLogsQuery(FromDate, ToDate, GuardUserId, CheckpointId))
+                : await _mediator.Send(new GetCheckLogsQuery(DateTime.MinValue, DateTime.MinValue, Guid.Empty, Guid.Empty));
+            return View(logs);
         }
 
         /// <summary>
@@ -138,8 +154,10 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> GetQrcodeById(Guid id)
         {
-            // Whatever the id, the result is the Unknown error page with status 500.
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve Document.", Status = StatusCodes.Status500InternalServerError });
+            var checkpoint = await _mediator.Send(new GetCheckpointQuery(id));
+            var path = checkpoint?.QrCodePath == null ? null : Path.Combine(Directory.GetCurrentDirectory(), "wwwroot" + checkpoint.QrCodePath);
+            if (path != null && System.IO.File.Exists(path)) return File(System.IO.File.ReadAllBytes(path), "image/png");
+            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve QR Code.", Status = StatusCodes.Status404NotFound });
            
         }
 
@@ -147,15 +165,16 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> DeleteCheckpoint(Guid cId)
         {
-            // Any cId, including Guid.Empty, leads to the error page with status 500.
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve QR Code.", Status = StatusCodes.Status500InternalServerError });
+            if (await _mediator.Send(new DeleteCheckpointCommand(cId)))
+                return RedirectToAction("List", "Checkpoint", new { msg = "Checkpoint deleted", Status = "Success" });
+            return RedirectToAction("Unknown", "Error", new { msg = "Checkpoint not found", Status = StatusCodes.Status404NotFound });
 
         }
 
         [HttpGet]
         public async Task<IActionResult> GetDocumentById(Guid id)
         {
-            return RedirectToAction("Unknown", "Error", new { msg = "Failed to retrieve Document.", Status = StatusCodes.Status500InternalServerError });
+            return await GetQrcodeById(id);
 
         }
     }

@@ -1,8 +1,6 @@
 /*
  * Handles resident complaint requests: add, filtered list, document lookup, deletion, and a JSON
- * endpoint keyed by building. The page actions answer with redirects. The GET Add goes to List,
- * and List forwards its message and status to Error/Unknown. AjaxMethod alone returns data: a JSON
- * array of strings for a page script to show.
+ * endpoint keyed by building that lists the units with complaints for a page script to show.
  */
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -26,6 +24,10 @@ namespace RMS.Web.Controllers
 {
     public class ComplaintController : Controller
     {
+        private readonly IMediator _mediator;
+
+        public ComplaintController(IMediator mediator) => _mediator = mediator;
+
         [HttpGet]
         public async Task<IActionResult> Add(string msg, string Status, Guid cId)
         {
@@ -36,7 +38,9 @@ namespace RMS.Web.Controllers
 
             try
             {
-                return RedirectToAction("List", "Complaint", new { msg, Status });
+                ViewBag.Msg = msg;
+                ViewBag.Status = Status;
+                return View(new ComplaintVM());
             }
             catch (Exception ex)
             {
@@ -49,9 +53,10 @@ namespace RMS.Web.Controllers
 
         public async Task<IActionResult> Add(ComplaintVM ComplaintVM)
         {
-            // Here Status is the text "False" rather than a numeric HTTP code like the other
-            // redirects.
-            return RedirectToAction("Unknown", "Error", new { msg = "Unknown", Status = "False" });
+            if (string.IsNullOrWhiteSpace(ComplaintVM.Title))
+                return RedirectToAction("Add", "Complaint", new { msg = "Please, Provide a subject.", Status = StatusCodes.Status400BadRequest });
+            await _mediator.Send(new SaveComplaintCommand(ComplaintVM));
+            return RedirectToAction("List", "Complaint", new { msg = "Complaint saved", Status = "Success" });
         }
 
         [HttpGet]
@@ -60,9 +65,13 @@ namespace RMS.Web.Controllers
             msg =string.IsNullOrWhiteSpace(msg) ? null : msg;
             Status =string.IsNullOrWhiteSpace(Status) ? null : Status;
 
-            // Whatever the date, building, unit and status filters hold, only msg and Status are
-            // forwarded to the error page.
-            return RedirectToAction("Unknown", "Error", new { msg = msg, Status= Status });
+            ViewBag.Msg = msg;
+            ViewBag.Status = Status;
+            // The filters apply only when the filter form sent byFilter.
+            var complaints = byFilter
+                ? await _mediator.Send(new GetComplaintsQuery(FromDate, ToDate, Building, Unit == Guid.Empty ? null : Unit.ToString(), (int)ListStatus))
+                : await _mediator.Send(new GetComplaintsQuery(DateTime.MinValue, DateTime.MinValue, Guid.Empty, null, 0));
+            return View(complaints);
 
         }
 
@@ -70,9 +79,8 @@ namespace RMS.Web.Controllers
         public async Task<JsonResult> AjaxMethod(string buildingId)
         {
            
-            // The list starts empty, so the JSON body is [] for any non-blank building id,
-            // ["Building Not Selected"] for a blank one, and ["Something Went Wrong"] when an
-            // exception is caught.
+            // The JSON body is the building's units with complaints, ["Building Not Selected"] for
+            // a blank id, and ["Something Went Wrong"] when an exception is caught.
             var model = new List<string>();
             try
             {
@@ -82,6 +90,7 @@ namespace RMS.Web.Controllers
                     model.Add("Building Not Selected");
                     return Json(model);
                 }
+                model.AddRange(await _mediator.Send(new GetComplaintUnitsQuery(Guid.Parse(buildingId))));
                 return Json(model);
             }
             catch (Exception ex)
@@ -98,10 +107,8 @@ namespace RMS.Web.Controllers
             try
             {
 
-              
-
-                // Every id ends on the error page with status 500. The catch below would send the
-                // exception message instead.
+                var document = await _mediator.Send(new GetComplaintDocumentQuery(id));
+                if (document != null) return File(document.Data, document.ContentType ?? "application/octet-stream", document.FileName);
                 return RedirectToAction("Unknown", "Error", new { msg = "Docmuent Bind Image not Found", Status = StatusCodes.Status500InternalServerError });
 
             }
@@ -115,13 +122,15 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> DeleteComplaint(Guid cId)
         {
-            // Guid.Empty is also what a missing or unparsable cId binds to. It returns to List
-            // with status 400, while any other id ends on the error page with 500.
+            // Guid.Empty is also what a missing or unparsable cId binds to; it returns to List with
+            // status 400.
             if (cId == Guid.Empty)
             {
                 return RedirectToAction("List", "Complaint", new { msg = "Please, Provide complaintId.", Status = StatusCodes.Status400BadRequest });
             }
-            return RedirectToAction("Unknown", "Error", new { msg = "Complaint Image not Found", Status = StatusCodes.Status500InternalServerError });
+            if (await _mediator.Send(new DeleteComplaintCommand(cId)))
+                return RedirectToAction("List", "Complaint", new { msg = "Complaint deleted", Status = "Success" });
+            return RedirectToAction("Unknown", "Error", new { msg = "Complaint not Found", Status = StatusCodes.Status404NotFound });
 
         }
 

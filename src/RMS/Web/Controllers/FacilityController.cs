@@ -23,6 +23,9 @@ namespace RMS.Web.Controllers
 {
     public class FacilityController : Controller
     {
+        private readonly IFacilityService _facilityService;
+
+        public FacilityController(IFacilityService facilityService) => _facilityService = facilityService;
 
         #region GET : Add
 
@@ -31,7 +34,7 @@ namespace RMS.Web.Controllers
         {
 
 
-            FacilityVM Data = new FacilityVM();
+            FacilityVM Data = fId == Guid.Empty ? new FacilityVM() : await _facilityService.GetAsync(fId) ?? new FacilityVM();
 
             return View(Data);
         }
@@ -43,7 +46,7 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(FacilityVM facilityVM)
         {
-
+            await _facilityService.SaveAsync(facilityVM);
 
 
             return RedirectToAction("List");
@@ -56,7 +59,9 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> List(string msg, string Status)
         {
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            List<FacilityVM> lstFacility = new List<FacilityVM>();
+            List<FacilityVM> lstFacility = await _facilityService.GetAllAsync();
+            ViewBag.Msg = msg;
+            ViewBag.Status = Status;
           
 
             return View(lstFacility);
@@ -71,7 +76,7 @@ namespace RMS.Web.Controllers
         {
             string msg = "Successfully";
             string Status = SD.SUCCESS;
-          
+            if (!await _facilityService.DeleteAsync(fId)) { msg = "Facility not found"; Status = SD.WARNING; }
 
             // The anonymous object becomes query values, giving a URL of the form
             // /Facility/List?msg=Successfully&Status=… whose values bind to List's msg and Status

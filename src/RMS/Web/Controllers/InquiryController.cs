@@ -23,6 +23,9 @@ namespace RMS.Web.Controllers
 {
     public class InquiryController : Controller
     {
+        private readonly IInquiryService _inquiryService;
+
+        public InquiryController(IInquiryService inquiryService) => _inquiryService = inquiryService;
 
         #region GET : Add
 
@@ -31,7 +34,7 @@ namespace RMS.Web.Controllers
         {
 
 
-            InquiryVM Inquiry = new InquiryVM();
+            InquiryVM Inquiry = cId == Guid.Empty ? new InquiryVM() : await _inquiryService.GetAsync(cId) ?? new InquiryVM();
             return View(Inquiry);
         }
 
@@ -42,6 +45,7 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(InquiryVM InquiryVM)
         {
+            await _inquiryService.SaveAsync(InquiryVM);
             return RedirectToAction("List");
         }
 
@@ -53,9 +57,9 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> List(string msg, string Status)
         {
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            // Unlike the other list actions, the model handed to the view here is null rather than
-            // an empty list, so the List view receives no collection at all.
-            IEnumerable<InquiryVM> lstInquiry = null;
+            IEnumerable<InquiryVM> lstInquiry = await _inquiryService.GetAllAsync();
+            ViewBag.Msg = msg;
+            ViewBag.Status = Status;
 
 
             return View(lstInquiry);
@@ -70,7 +74,7 @@ namespace RMS.Web.Controllers
         {
             string msg = "Successfully";
             string Status = SD.SUCCESS;
-
+            if (!await _inquiryService.DeleteAsync(cId)) { msg = "Inquiry not found"; Status = SD.WARNING; }
 
             return RedirectToAction("List", "Inquiry", new { msg = msg, Status = Status });
         }

@@ -24,6 +24,9 @@ namespace RMS.Web.Controllers
 {
     public class ManagementController : Controller
     {
+        private readonly IManagementService _managementService;
+
+        public ManagementController(IManagementService managementService) => _managementService = managementService;
 
         #region GET : Add
 
@@ -32,7 +35,8 @@ namespace RMS.Web.Controllers
         {
 
 
-            ManagementVM model = new ManagementVM();
+            ManagementVM model = mId == Guid.Empty ? new ManagementVM() : await _managementService.GetAsync(mId) ?? new ManagementVM();
+            ViewBag.allTables = await _managementService.GetTablesAsync();
 
             return View(model);
         }
@@ -44,6 +48,7 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(ManagementVM managementVM)
         {
+            await _managementService.SaveAsync(managementVM);
             return RedirectToAction("List");
         }
 
@@ -57,7 +62,9 @@ namespace RMS.Web.Controllers
             // Path plus query, e.g. /Management/List?msg=Successfully, is kept under TempData
             // "OldUrl" so the next request can read where the list was.
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            List<ManagementVM> lstManagement = new List<ManagementVM>();
+            List<ManagementVM> lstManagement = await _managementService.GetAllAsync();
+            ViewBag.Msg = msg;
+            ViewBag.Status = Status;
 
 
             return View(lstManagement);
@@ -72,7 +79,7 @@ namespace RMS.Web.Controllers
         {
             string msg = "Successfully";
             string Status = SD.SUCCESS;
-
+            if (!await _managementService.DeleteAsync(mId)) { msg = "Management member not found"; Status = SD.WARNING; }
 
             return RedirectToAction("List", "Management", new { msg = msg, Status = Status });
         }
@@ -82,9 +89,11 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> GetDocumentById(Guid id)
         {
-            // Serialises as {"success":false,"message":"Not Found"}, so a caller should test
-            // success before using the payload.
-            return Json(new { success = false, message = "Not Found" });
+            // Answers {"success":false,"message":"Not Found"} when there is no document, so a
+            // caller should test success before using the payload.
+            var document = await _managementService.GetDocumentAsync(id);
+            if (document == null) return Json(new { success = false, message = "Not Found" });
+            return Json(new { success = true, fileName = document.FileName, contentType = document.ContentType, data = Convert.ToBase64String(document.Data) });
         }
 
 

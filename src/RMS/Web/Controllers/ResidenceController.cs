@@ -29,11 +29,15 @@ using RMS.Utility.CommonUtilities;
 using static RMS.Utility.Constants.SD;
 using Microsoft.AspNetCore.Http;
 using System.Linq.Expressions;
+using RMS.Utility.Models.ViewModel;
 
 namespace RMS.Web.Controllers
 {
     public class ResidenceController : Controller
     {
+        private readonly IResidenceService _residenceService;
+
+        public ResidenceController(IResidenceService residenceService) => _residenceService = residenceService;
 
         #region GET : Add
 
@@ -44,10 +48,9 @@ namespace RMS.Web.Controllers
             ResidenceVM model = new ResidenceVM();
           
 
-            if (resId != null)
+            if (resId != Guid.Empty)
             {
-                List<ResidenceVM> lstResidence = new List<ResidenceVM>();
-              
+                model = await _residenceService.GetAsync(resId) ?? model;
             }
 
             return View(model);
@@ -60,6 +63,7 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(ResidenceVM residenceVM)
         {
+            await _residenceService.SaveAsync(residenceVM);
 
             return RedirectToAction("List");
         }
@@ -69,13 +73,22 @@ namespace RMS.Web.Controllers
         #region GET : LIST
 
         [HttpGet]
-        public async Task<IActionResult> List(string msg, string Status)
+        public async Task<IActionResult> List(string msg, string Status, ResidenceCondition Condition)
         {
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            List<ResidenceVM> lstResidence = new List<ResidenceVM>();
-           
+            Condition ??= new ResidenceCondition();
+            IEnumerable<ResidenceVM> lstResidence = await _residenceService.GetAllAsync();
+            if (!string.IsNullOrWhiteSpace(Condition.city)) lstResidence = lstResidence.Where(r => r.City == Condition.city);
+            if (!string.IsNullOrWhiteSpace(Condition.area)) lstResidence = lstResidence.Where(r => r.Area == Condition.area);
+            if (!string.IsNullOrWhiteSpace(Condition.address)) lstResidence = lstResidence.Where(r => r.ResidenceAddress?.Contains(Condition.address) == true);
+            if (Condition.floor != null) lstResidence = lstResidence.Where(r => r.Floor == Condition.floor);
+            var found = lstResidence.ToList();
+            var model = new ResidenceListVM { Condition = Condition };
+            model.ResidencesList = new RMS.Utility.Group.PagedResult<RMS.Utility.DTOs.ResidenceDTO> { TotalCount = found.Count };
+            model.ResidencesList.Pagination.Data = found.Skip((Math.Max(Condition.pageIndex, 1) - 1) * PaginationViewComponent.PageSize).Take(PaginationViewComponent.PageSize)
+                .Select(r => new RMS.Utility.DTOs.ResidenceDTO { Id = r.Id, ResidenceName = r.ResidenceName, ResidenceAddress = r.ResidenceAddress }).ToList();
 
-            return View(lstResidence);
+            return View(model);
         }
 
         #endregion GET : LIST
@@ -85,6 +98,8 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> GetDocumentById(Guid id)
         {
+            var document = await _residenceService.GetDocumentAsync(id);
+            if (document != null) return File(document.Data, document.ContentType ?? "application/octet-stream", document.FileName);
             return Json(new { success = false, message = "Not Found" });
         }
 
@@ -130,6 +145,8 @@ namespace RMS.Web.Controllers
 
         public async Task<IActionResult> GetQrcodeById(Guid id)
         {
+            var residence = await _residenceService.GetAsync(id);
+            if (!string.IsNullOrEmpty(residence?.Code)) return Json(new { success = true, data = GenerateQRCode(residence.Code) });
             return Json(new { success = false, message = "Not Found" });
         }
 
@@ -142,7 +159,7 @@ namespace RMS.Web.Controllers
         {
             string msg = "Successfully";
             string Status = SD.SUCCESS;
-          
+            if (!await _residenceService.DeleteAsync(resId)) { msg = "Residence not found"; Status = SD.WARNING; }
             return RedirectToAction("List", "Residence", new { msg = msg, Status = Status });
         }
 
@@ -154,7 +171,7 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> ParkingList(string msg, string Status)
         {
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            List<ResidenceVM> lstResidence= new List<ResidenceVM>();
+            List<ResidenceVM> lstResidence = (await _residenceService.GetAllAsync()).Where(r => !string.IsNullOrEmpty(r.ParkingSlot)).ToList();
           
             return View(lstResidence);
         }

@@ -24,6 +24,9 @@ namespace RMS.Web.Controllers
 {
     public class ServiceProviderController : Controller
     {
+        private readonly IServiceProviderService _serviceProviderService;
+
+        public ServiceProviderController(IServiceProviderService serviceProviderService) => _serviceProviderService = serviceProviderService;
 
         #region GET : Add
 
@@ -32,7 +35,7 @@ namespace RMS.Web.Controllers
         {
 
 
-            SerProviderVM model = new SerProviderVM();
+            SerProviderVM model = sId == Guid.Empty ? new SerProviderVM() : await _serviceProviderService.GetAsync(sId) ?? new SerProviderVM();
 
             return View(model);
         }
@@ -44,6 +47,7 @@ namespace RMS.Web.Controllers
         [HttpPost]
         public async Task<IActionResult> Add(SerProviderVM serProviderVM)
         {
+            await _serviceProviderService.SaveAsync(serProviderVM);
             return RedirectToAction("List");
         }
 
@@ -55,7 +59,7 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> List(string msg, string Status)
         {
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            List<SerProviderVM> lstServiceProvider = new List<SerProviderVM>();
+            List<SerProviderVM> lstServiceProvider = await _serviceProviderService.GetAllAsync();
 
 
             return View(lstServiceProvider);
@@ -70,7 +74,7 @@ namespace RMS.Web.Controllers
         {
             string msg = "Successfully";
             string Status = SD.SUCCESS;
-
+            if (!await _serviceProviderService.DeleteAsync(sId)) { msg = "Service provider not found"; Status = SD.WARNING; }
 
             // Targets the controller by its name without the Controller suffix; msg and Status
             // travel as query values that bind to List's parameters.

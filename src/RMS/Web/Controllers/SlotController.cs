@@ -24,6 +24,9 @@ namespace RMS.Web.Controllers
 {
     public class SlotController : Controller
     {
+        private readonly ISlotService _slotService;
+
+        public SlotController(ISlotService slotService) => _slotService = slotService;
 
         #region GET : Add
 
@@ -31,7 +34,7 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> Add(string msg, string Status, Guid sId)
         {
 
-            SlotVM model = new SlotVM();
+            SlotVM model = sId == Guid.Empty ? new SlotVM() : await _slotService.GetAsync(sId) ?? new SlotVM();
 
 
 
@@ -69,7 +72,7 @@ namespace RMS.Web.Controllers
                 return View(Slot);
             }
 
-           
+            await _slotService.SaveAsync(Slot);
 
             return RedirectToAction("List");
         }
@@ -82,7 +85,9 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> List(string msg, string Status)
         {
             TempData["OldUrl"] = Request.Path + Request.QueryString;
-            List<SlotVM> lstSlot = new List<SlotVM>();
+            List<SlotVM> lstSlot = await _slotService.GetAllAsync();
+            ViewBag.Msg = msg;
+            ViewBag.Status = Status;
 
 
             return View(lstSlot);
@@ -97,7 +102,7 @@ namespace RMS.Web.Controllers
         {
             string msg = "Successfully";
             string Status = SD.SUCCESS;
-
+            if (!await _slotService.DeleteAsync(sId)) { msg = "Slot not found"; Status = SD.WARNING; }
 
             return RedirectToAction("List", "Slot", new { msg = msg, Status = Status });
         }
