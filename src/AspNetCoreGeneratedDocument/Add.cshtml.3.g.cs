@@ -40,6 +40,7 @@ namespace AspNetCoreGeneratedDocument
 #nullable disable
             WriteLiteral("\r\n<div class=\"card bg-dark\">\r\n    <div class=\"card-body card-block\">\r\n        <form");
             BeginWriteAttribute("method", " method=\"", 430, "\"", 438, 1);
+            WriteAttributeValue("", 439, "post", 439, 4, true);
             EndWriteAttribute();
             WriteLiteral(" enctype=\"multipart/form-data\">\r\n");
 #nullable restore
@@ -193,7 +194,7 @@ WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
                 </div>
             </div>
 
-            <button id=""saveBanner"" class=""btn btn-block theam-button btnKycEdit"" type=""button"">
+            <button id=""saveBanner"" class=""btn btn-block theam-button btnKycEdit"" type=""submit"">
                 <i class=""fa fa-dot-circle-o""></i> Save Banner
             </button>
         </form>
@@ -242,7 +243,7 @@ WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
                                 const resp = await fetchApiResp('target-group-api/add-banner', 'POST', formData, true);
                                 if (resp && resp != '') {
                                     if (resp.meta.success) {
-                                        MyCommonjs.ShowAlert(""Document Uploaded Successfully!"", ""/dtexpt-banner/list"")
+                                        MyCommonjs.ShowAlert(""Document Uploaded Successfully!"", ""/DocBanner/List"")
                                     }
                                     else {
                                         MyCommonjs.ShowAlert('Error: ' + resp.meta.errorMessage)
@@ -296,7 +297,7 @@ WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
                                         if (resp.meta.success) {
                                             MyCommonjs.ShowAlert('Document Replaced Successfully!');
                                             window.setTimeout(() => {
-                                                location.replace(document.location.origin + '/dtexpt-banner/list');
+                                                location.replace(document.location.origin + '/DocBanner/List');
                                             }, 5000);
                                         }
                                         else {
@@ -327,7 +328,7 @@ WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
                         formData.append('FileName', $('#FileName').val());
                         formData.append('FilePath', $('#FilePath').val());
                         forma");
-                WriteLiteral("Data.append(\'IsAdd\', $(\'#IsAdd\').val());\r\n                        formData.append(\'FileExtension\', $(\'#FileExtension\').val());\r\n                        formData.append(\'IsReplaceDocRequest\', false);\r\n\r\n                        const resp = await fetchApiResp(\'target-group-api/update-banner\', \'POST\', formData, true);\r\n                        if (resp && resp != \'\') {\r\n                            if (resp.meta.success) {\r\n                                MyCommonjs.ShowAlert(\'Document Uploaded Successfully!\');\r\n                                window.setTimeout(() => {\r\n                                    location.replace(document.location.origin + \'/dtexpt-banner/list\');\r\n                                }, 5000);\r\n                            }\r\n                            else { MyCommonjs.ShowAlert(\'Error: \' + resp.meta.errorMessage) }\r\n                        }\r\n                        else {\r\n                            MyCommonjs.ShowAlert(\'Error: Unable to process request! Please try after some time.\');\r\n                        }\r\n   ");
+                WriteLiteral("Data.append(\'IsAdd\', $(\'#IsAdd\').val());\r\n                        formData.append(\'FileExtension\', $(\'#FileExtension\').val());\r\n                        formData.append(\'IsReplaceDocRequest\', false);\r\n\r\n                        const resp = await fetchApiResp(\'target-group-api/update-banner\', \'POST\', formData, true);\r\n                        if (resp && resp != \'\') {\r\n                            if (resp.meta.success) {\r\n                                MyCommonjs.ShowAlert(\'Document Uploaded Successfully!\');\r\n                                window.setTimeout(() => {\r\n                                    location.replace(document.location.origin + \'/DocBanner/List\');\r\n                                }, 5000);\r\n                            }\r\n                            else { MyCommonjs.ShowAlert(\'Error: \' + resp.meta.errorMessage) }\r\n                        }\r\n                        else {\r\n                            MyCommonjs.ShowAlert(\'Error: Unable to process request! Please try after some time.\');\r\n                        }\r\n   ");
                 WriteLiteral("                 }\r\n                }\r\n                $(\"#disabledDiv\").hide();\r\n\r\n                $(\'#Name\').prop(\"disabled\", false);\r\n                $(\'#file\').prop(\"disabled\", false);\r\n            });\r\n        });\r\n    </script>\r\n");
             }
             );

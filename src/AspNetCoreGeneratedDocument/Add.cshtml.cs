@@ -1,6 +1,6 @@
 /*
  * Renders the add-service-provider page for a SerProviderVM. It writes a list of error messages,
- * then a multipart form aimed at the ServiceProvider Create action. The form holds one file editor
+ * then a multipart form posted to the ServiceProvider Add action. The form holds one file editor
  * per ProviderImage entry, two name editors and two buttons. Model members are read directly with
  * no null checks, so the controller must supply a populated SerProviderVM.
  */
@@ -65,7 +65,7 @@ namespace AspNetCoreGeneratedDocument
             BeginWriteAttribute("action", " action=\"", 262, "\"", 303, 1);
 #nullable restore
 #line 14 "/Views/ServiceProvider/Add.cshtml"
-WriteAttributeValue("", 271, Url.Action("Create","ServiceProvider"), 271, 32, false);
+WriteAttributeValue("", 271, Url.Action("Add","ServiceProvider"), 271, 32, false);
 
 #line default
 #line hidden
@@ -73,7 +73,7 @@ WriteAttributeValue("", 271, Url.Action("Create","ServiceProvider"), 271, 32, fa
             EndWriteAttribute();
             // multipart/form-data is the encoding that lets browsers send file contents, rather
             // than just file names, for the file inputs below.
-            WriteLiteral(" enctype=\"multipart/form-data\">\r\n");
+            WriteLiteral(" method=\"post\" enctype=\"multipart/form-data\">\r\n");
 #nullable restore
 #line 15 "/Views/ServiceProvider/Add.cshtml"
  // ProviderImage must be non-null; each element yields one file editor, and an empty list renders
@@ -119,7 +119,7 @@ Write(Html.Editor("a", new { ViewModel = Model.Name }));
             BeginWriteAttribute("onclick", " onclick=\"", 558, "\"", 598, 1);
 #nullable restore
 #line 24 "/Views/ServiceProvider/Add.cshtml"
-WriteAttributeValue("", 568, Url.Action("Create","ServiceProvider"), 568, 30, false);
+WriteAttributeValue("", 568, Url.Action("Add","ServiceProvider"), 568, 30, false);
 
 #line default
 #line hidden

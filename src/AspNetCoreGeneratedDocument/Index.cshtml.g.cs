@@ -111,6 +111,17 @@ namespace AspNetCoreGeneratedDocument
 #line hidden
 #nullable disable
             WriteLiteral(" \r\n");
+            if (Model is RMS.Utility.Models.Dashboard.DashboardVM counts)
+            {
+                WriteLiteral("<ul id=\"counts\">");
+                foreach (var count in counts.GetType().GetProperties())
+                {
+                    WriteLiteral("<li>");
+                    Write(count.Name + ": " + count.GetValue(counts));
+                    WriteLiteral("</li>");
+                }
+                WriteLiteral("</ul>\r\n");
+            }
         }
         #pragma warning restore 1998
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]

@@ -36,19 +36,24 @@ namespace AspNetCoreGeneratedDocument
         public override async global::System.Threading.Tasks.Task ExecuteAsync()
         {
             WriteLiteral("<div>\r\n    <a");
-            // The href has one value, so it is held back until that value is known. Url.Action
-            // returns null when no route reaches ServiceProvider/Create, and a null value drops
-            // the href entirely, leaving an anchor that goes nowhere.
             BeginWriteAttribute("href", " href=\"", 22, "\"", 57, 1);
 #nullable restore
 #line 2 "/Views/ServiceProvider/List.cshtml"
-WriteAttributeValue("", 29, Url.Action("Create","ServiceProvider"), 29, 28, false);
+WriteAttributeValue("", 29, Url.Action("Add","ServiceProvider"), 29, 28, false);
 
 #line default
 #line hidden
 #nullable disable
             EndWriteAttribute();
             WriteLiteral(">服務者新增</a>\r\n</div>\r\n");
+            foreach (var item in (IEnumerable<RMS.Utility.Models.SerProviderVM>)Model)
+            {
+                WriteLiteral("<div>");
+                Write(item.Name);
+                WriteLiteral(" (" + item.ImageCount + ") <a href=\"");
+                Write(Url.Action("DeleteServiceProvider", "ServiceProvider", new { sId = item.Id }));
+                WriteLiteral("\">Delete</a></div>\r\n");
+            }
         }
         #pragma warning restore 1998
         /// <summary>

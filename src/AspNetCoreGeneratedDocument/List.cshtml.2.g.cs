@@ -46,7 +46,7 @@ namespace AspNetCoreGeneratedDocument
     </div>
     <div class=""card bg-dark"">
         <div class=""card-body"">
-            <button id=""addBanner"" class=""btn btn-block theam-button btnKycEdit"" type=""button"">Add New</button>
+            <button id=""addBanner"" class=""btn btn-block theam-button btnKycEdit"" type=""button"" onclick=""location.href='/DocBanner/Add'"">Add New</button>
         </div>
     </div>
     <div class=""card bg-dark"">
@@ -62,6 +62,18 @@ namespace AspNetCoreGeneratedDocument
                     </thead>
                     <tbody id=""toProcessTxnsTable"">
 ");
+            foreach (var item in (IEnumerable<RMS.Utility.Models.DocBannerVM>)Model)
+            {
+                WriteLiteral("<tr><td><img width=\"120\" src=\"");
+                Write(Url.Action("GetDocumentById", "DocBanner", new { id = item.Id }));
+                WriteLiteral("\" /></td><td>");
+                Write(item.Name);
+                WriteLiteral("</td><td><a href=\"");
+                Write(Url.Action("Add", "DocBanner", new { dbId = item.Id }));
+                WriteLiteral("\">Edit</a> <a href=\"");
+                Write(Url.Action("DeleteDocBanner", "DocBanner", new { dbId = item.Id }));
+                WriteLiteral("\">Delete</a></td></tr>\r\n");
+            }
             WriteLiteral("                    </tbody>\r\n                </table>\r\n            </div>\r\n\r\n        </div>\r\n    </div>\r\n</section>\r\n<section>\r\n    <div class=\"pageloader\"></div>\r\n</section>\r\n");
 #nullable restore
 #line 45 "/Views/DocBanner/List.cshtml"
@@ -94,7 +106,7 @@ namespace AspNetCoreGeneratedDocument
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("        <script type=\"text/javascript\">MyCommonjs.ShowAlert(\'Document Uploaded Successfully!\',\'/dtexpt-banner/list\')</script>\r\n");
+            WriteLiteral("        <script type=\"text/javascript\">MyCommonjs.ShowAlert(\'Document Uploaded Successfully!\',\'/DocBanner/List\')</script>\r\n");
 #nullable restore
 #line 55 "/Views/DocBanner/List.cshtml"
     }
@@ -115,7 +127,7 @@ namespace AspNetCoreGeneratedDocument
             window.history.pushState({ path: url }, '', url);
 
             $('#addBanner').on('click', function () {
-                location.replace(document.location.origin + '/dtexpt-banner/add');
+                location.replace(document.location.origin + '/DocBanner/Add');
             });
 
             $('.btnEditImgDisplayStatus').click(async function () {
@@ -131,7 +143,7 @@ namespace AspNetCoreGeneratedDocument
                         MyCommonjs.ShowAlert('Error: ' + json.meta.errorMessage)
                     }
           ");
-                WriteLiteral("      }\r\n                else {\r\n                    MyCommonjs.ShowAlert(\'Error: Unable to process request! Please try after some time.\');\r\n                }\r\n\r\n                $(\".pageloader\").fadeOut(\"slow\");\r\n            });\r\n\r\n            $(\'.btnEditImg\').click(function () {\r\n                $(\".pageloader\").fadeIn();\r\n                const Id = this.id;\r\n                location.replace(document.location.origin + `/dtexpt-banner/update/${Id}`);\r\n            });\r\n        });\r\n\r\n       \r\n    </script>\r\n");
+                WriteLiteral("      }\r\n                else {\r\n                    MyCommonjs.ShowAlert(\'Error: Unable to process request! Please try after some time.\');\r\n                }\r\n\r\n                $(\".pageloader\").fadeOut(\"slow\");\r\n            });\r\n\r\n            $(\'.btnEditImg\').click(function () {\r\n                $(\".pageloader\").fadeIn();\r\n                const Id = this.id;\r\n                location.replace(document.location.origin + `/DocBanner/Add?dbId=${Id}`);\r\n            });\r\n        });\r\n\r\n       \r\n    </script>\r\n");
             }
             );
         }

@@ -186,9 +186,8 @@ WriteAttributeValue("", 595, Model.Id, 595, 5, false);
             BeginWriteAttribute("href", " href=\"", 664, "\"", 731, 1);
 #nullable restore
 #line 27 "/Views/Residence/List.cshtml"
-// residenceId is passed as a route value. If the matching route has no segment of that name, it is
-// appended as a query parameter, e.g. ?residenceId=7 for an item whose Id is 7.
-WriteAttributeValue("", 671, Url.Action("DetailForEmployee", "Residence", new { residenceId = item.Id! }), 671, 60, false);
+// resId is passed as a route value and appended as a query parameter, opening the residence's form.
+WriteAttributeValue("", 671, Url.Action("Add", "Residence", new { resId = item.Id! }), 671, 60, false);
 
 #line default
 #line hidden

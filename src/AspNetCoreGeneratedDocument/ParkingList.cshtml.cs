@@ -40,6 +40,12 @@ namespace AspNetCoreGeneratedDocument
         {
             // The anchor carries no href, so browsers show it as text that navigates nowhere.
             WriteLiteral("<div>\r\n    <a>車位搜尋</a>\r\n</div>\r\n");
+            foreach (var item in (IEnumerable<RMS.Utility.Models.ResidenceVM>)Model)
+            {
+                WriteLiteral("<div>");
+                Write(item.ParkingSlot + " " + item.ResidenceName);
+                WriteLiteral("</div>\r\n");
+            }
         }
         #pragma warning restore 1998
         /// <summary>
