@@ -159,18 +159,24 @@ namespace RMS.Web.Controllers
             {
                 TempData["Status"] = Status;
                 TempData["Msg"] = msg;
-                return View(ListTechnician);
+                return View(TechnicianList(ListTechnician));
             }
             else
             {
-                return View(ListTechnician);
+                return View(TechnicianList(ListTechnician));
             }
         }
+
+        // The list view shows one request row per technician: name, email and status.
+        static TechnicianVM TechnicianList(List<TechnicianViewModel> technicians) => new TechnicianVM
+        {
+            UserReq = technicians.Select(t => new UsersList { Sender = $"{t.Fname} {t.Lname}", Subject = t.email, Status = t.TechStatus.ToString() }).ToList()
+        };
 
         [HttpGet]
         public async Task<IActionResult> GetDocumentById(Guid id)
         {
-            var response = await WebApiHelper.PrepApiCall("technician/attachment/{id}", Request, new { documentId = id });
+            var response = await WebApiHelper.PrepApiCall("technician/attachment/{id}", Request, new { id = id });
             return File(response.Content.ReadAsByteArrayAsync().Result, "application/octet-stream");
         }
 
