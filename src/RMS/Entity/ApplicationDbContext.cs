@@ -21,5 +21,10 @@ namespace RMS.Utility
         public DbSet<Checkpoint> Checkpoints { get; set; }
         public DbSet<CheckLog> CheckLogs { get; set; }
         public DbSet<Complaint> Complaints { get; set; }
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder) =>
+            modelBuilder.Entity<Table>().HasData(
+                new Table { Id = 1, Number = 1, Seats = 2 }, new Table { Id = 2, Number = 2, Seats = 4 },
+                new Table { Id = 3, Number = 3, Seats = 6 }, new Table { Id = 4, Number = 4, Seats = 8 });
     }
 }
