@@ -1,6 +1,6 @@
 /*
  * Backs the facility screens: an add form, a list page and a delete action. The GET Add hands its
- * view a fresh FacilityVM, the POST Add sends the browser to List, and DeleteFacility redirects to
+ * view a fresh FacilityVM, or the stored one for fId, the POST Add sends the browser to List, and DeleteFacility redirects to
  * List with msg and Status route values. List stores its own URL in TempData before rendering, so
  * a later request can return to the same list.
  */

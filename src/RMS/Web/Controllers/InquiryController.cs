@@ -1,6 +1,6 @@
 /*
  * Backs the inquiry screens with the same add, list and delete actions as the other admin
- * controllers. Add on GET renders a new InquiryVM, Add on POST redirects to List, and
+ * controllers. Add on GET renders a new InquiryVM, or the stored one for cId, Add on POST redirects to List, and
  * DeleteInquiry redirects to List carrying msg and Status. List saves the requested path and query
  * string under the OldUrl TempData key, then renders its view.
  */

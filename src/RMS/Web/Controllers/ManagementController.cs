@@ -1,7 +1,7 @@
 /*
  * Backs the management-member screens: an add form, a list, a delete action and a JSON document
- * lookup. Add on GET renders a new ManagementVM and Add on POST redirects to List.
- * DeleteManagement redirects to List with msg and Status, so the list page gets a success outcome.
+ * lookup. Add on GET renders a new ManagementVM, or the stored one for mId, and Add on POST redirects to List.
+ * DeleteManagement redirects to List with msg and Status: success, or a warning when not found.
  * GetDocumentById answers with JSON instead of a view, for script calls from a page.
  */
 using Microsoft.AspNetCore.Mvc;

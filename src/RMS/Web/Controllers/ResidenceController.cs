@@ -1,6 +1,7 @@
 /*
  * Backs the residence screens: an add form, a list, a delete action, a parking list and JSON
- * endpoints for documents and QR codes. Add and List render ResidenceVM models, while the POST Add
+ * endpoints for documents and QR codes. Add renders a ResidenceVM and List a filtered, paged
+ * ResidenceListVM, while the POST Add
  * and DeleteResidence end by redirecting to List, the latter with msg and Status values.
  * GenerateQRCode is a static helper that turns a text code into an inline image string that an img
  * tag can show directly. List and ParkingList both store their own URL in TempData under OldUrl

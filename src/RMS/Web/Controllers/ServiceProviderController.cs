@@ -1,6 +1,6 @@
 /*
  * Backs the service-provider screens: an add form, a list and a delete action. Add on GET gives
- * the view an empty SerProviderVM, Add on POST returns to List, and DeleteServiceProvider
+ * the view an empty SerProviderVM, or the stored one for sId, Add on POST returns to List, and DeleteServiceProvider
  * redirects to List with msg and Status route values. List keeps its own path and query in
  * TempData under OldUrl before showing the view.
  */
