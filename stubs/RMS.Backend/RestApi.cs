@@ -27,7 +27,7 @@ namespace RMS.Backend
         {
             var api = app.MapGroup("/api");
             void Route(string pattern, Func<HttpContext, Task<IResult>> handler) =>
-                api.MapMethods(pattern, new[] { "GET", "POST" }, (HttpContext ctx) => handler(ctx));
+                api.MapMethods(pattern, new[] { "GET", "POST" }, (Delegate)handler);
             User Caller(HttpContext ctx)
             {
                 var token = ctx.Request.Headers.Authorization.ToString().Replace("Bearer ", "");

@@ -107,7 +107,7 @@ namespace RMS.Backend
         public Guid Id { get; set; } = Guid.NewGuid();
         public string FileName { get; set; }
         public string ContentType { get; set; }
-        [JsonIgnore] public byte[] Content { get; set; }
+        public byte[] Content { get; set; }
     }
 
     public class VisitorRecord
@@ -156,6 +156,7 @@ namespace RMS.Backend
             store.Buildings.AddRange(seed.Buildings);
             store.Units.AddRange(seed.Units);
             store.Visitors.AddRange(seed.Visitors);
+            store.Technicians.AddRange(seed.Technicians);
             return store;
         }
 

@@ -66,11 +66,11 @@ namespace RMS.Web.Controllers
 
                     if (technicianVM.Id != Guid.Empty)
                     {
-                        return RedirectToAction(nameof(Add), new { msg = result.message, status = result.status, tId = technicianVM.Id });
+                        return RedirectToAction(nameof(Add), new { msg = (string)result.message, status = (string)result.status, tId = technicianVM.Id });
                     }
                     else
                     {
-                        return RedirectToAction(nameof(Add), new { msg = result.message, status = result.status, tId = technicianVM.Id });
+                        return RedirectToAction(nameof(Add), new { msg = (string)result.message, status = (string)result.status, tId = technicianVM.Id });
                     }
                 }
                 else

@@ -96,8 +96,8 @@ namespace RMS.Web.Controllers
 
                 return RedirectToAction(nameof(View), new
                 {
-                    status = Data.status,
-                    msg = Data.message,
+                    status = (string)Data.status,
+                    msg = (string)Data.message,
                     rId = model.BuildingId,
                 });
             }
@@ -106,8 +106,8 @@ namespace RMS.Web.Controllers
                 dynamic Data = JsonConvert.DeserializeObject<dynamic>(result);
                 return RedirectToAction(nameof(View), new
                 {
-                    status = Data.status,
-                    msg = Data.message
+                    status = (string)Data.status,
+                    msg = (string)Data.message
                 });
             }
         }

@@ -103,7 +103,7 @@ namespace RMS.Web.Controllers
                         TempData["Msg"] = (string)data.message;
 
 
-                        return RedirectToAction(nameof(Add), new { msg = data.message, status = data.status });
+                        return RedirectToAction(nameof(Add), new { msg = (string)data.message, status = (string)data.status });
                     }
                     else
                     {
