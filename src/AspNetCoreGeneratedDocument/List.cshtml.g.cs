@@ -141,6 +141,16 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
             BeginContext(292, 146, true);
             WriteLiteral("</h6>\r\n<div class=\"container-fluid\">\r\n    <p>\r\n        <a href=\"/Building/Add\" class=\"btn btn-info\">Add New</a>\r\n    </p>\r\n</div>\r\n");
             EndContext();
+            foreach (var item in ((RMS.Utility.Models.BuildingListVM)Model).Buildings)
+            {
+                WriteLiteral("<div>");
+                Write(item.bCode + " " + item.bName);
+                WriteLiteral(" <a href=\"");
+                Write(Url.Action("Add", "Building", new { bId = item.bId }));
+                WriteLiteral("\">Edit</a> <a href=\"");
+                Write(Url.Action("DeleteBuilding", "Building", new { bId = item.bId }));
+                WriteLiteral("\">Delete</a></div>\r\n");
+            }
 #pragma warning restore 1998
         }
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
