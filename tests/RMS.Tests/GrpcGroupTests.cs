@@ -1,0 +1,93 @@
+using Xunit;
+
+namespace RMS.Tests
+{
+    /// <summary>Sign-in, accounts, buildings and announcements, which reach the backend over gRPC.</summary>
+    [Collection("app")]
+    public class GrpcGroupTests
+    {
+        const string Building = "22222222-2222-2222-2222-222222222222", Unit = "33333333-3333-3333-3333-333333333333";
+        readonly AppFixture app;
+        public GrpcGroupTests(AppFixture app) => this.app = app;
+
+        [Fact]
+        public async Task Admin_signs_in_to_the_dashboard_and_out_again()
+        {
+            var admin = await app.Admin();
+            Assert.Contains("Welcome Super Admin", await admin.Page("/"));
+            await admin.GetAsync("/Authentication/Logout");
+            Assert.Contains("/Authentication/SignIn", (await admin.GetAsync("/")).Location());
+        }
+
+        [Fact]
+        public async Task Sign_in_refuses_a_wrong_password_and_an_empty_form()
+        {
+            var browser = app.Browser();
+            var wrong = await browser.Post("/Authentication/SignIn", ("UserName", "admin"), ("Password", "nope"));
+            Assert.Contains("Wrong user name or password", wrong.Location());
+            var empty = await browser.Post("/Authentication/SignIn", ("UserName", ""), ("Password", ""));
+            Assert.Contains("Este campo es requerido.", await empty.Content.ReadAsStringAsync());
+            Assert.Contains("/Authentication/SignIn?ReturnUrl=/Facility/List", (await browser.GetAsync("/Facility/List")).Location());
+        }
+
+        [Fact]
+        public async Task Forgot_password_mails_a_link_that_resets_the_password_once()
+        {
+            var browser = app.Browser();
+            var sent = await browser.Post("/Authentication/ForgotPassword", ("UserName", "admin"), ("Email", "admin@rms.local"));
+            Assert.Contains("Please Check your Email", sent.Location());
+            var mail = File.ReadAllText(Directory.GetFiles(app.MailFolder).Single());
+            var token = System.Text.RegularExpressions.Regex.Match(mail, "token=(\\w+)").Groups[1].Value;
+            Assert.Contains(token, await browser.Page("/Authentication/ResetPassword?token=" + token));
+            (string, string)[] form = { ("Token", token), ("IsAdmin", "true"), ("UserName", "admin"), ("Email", "admin@rms.local"), ("Password", "admin123") };
+            Assert.Contains("Password Successfully Reset", (await browser.Post("/Authentication/ResetPassword", form)).Location());
+            Assert.DoesNotContain("Successfully", (await browser.Post("/Authentication/ResetPassword", form)).Location());
+            await app.Admin();
+        }
+
+        [Fact]
+        public async Task Account_is_added_listed_and_its_status_updated()
+        {
+            var admin = await app.Admin();
+            var saved = await admin.Post("/Accounts/Add", ("Building", Building), ("Unit", Unit), ("PaidAmount", "120"), ("PaidBy", "Ana"),
+                ("PaymentFor", "1"), ("PaymentOn", "2026-12-20"), ("UniqueNo", "REC-77"), ("LocationId", "1"));
+            Assert.Contains("Account saved", saved.Location());
+            var list = await admin.Page("/Accounts/List");
+            var id = list.IdAfter("DeleteAccounts?aId=");
+            Assert.Contains("REC-77", list);
+            await admin.Post("/Accounts/Updatestatus", ("AcctId", id), ("Building", Building), ("Unit", Unit), ("PaidAmount", "120"),
+                ("PaymentFor", "1"), ("UniqueNo", "REC-77"), ("PaymentStatus", "1"));
+            Assert.Contains(id, await admin.Page("/Accounts/List?FromDate=2000-01-01&ToDate=2100-01-01&PaymentFor=Rent&PaymentStatus=Paid"));
+            Assert.DoesNotContain(id, await admin.Page("/Accounts/List?FromDate=2000-01-01&ToDate=2100-01-01&PaymentFor=Rent&PaymentStatus=Rejected"));
+            await admin.GetAsync("/Accounts/DeleteAccounts?aId=" + id);
+            Assert.DoesNotContain(id, await admin.Page("/Accounts/List"));
+        }
+
+        [Fact]
+        public async Task Building_is_added_listed_and_deleted()
+        {
+            var admin = await app.Admin();
+            Assert.Contains("Building saved", (await admin.Post("/Building/Add", ("bName", "Torre Sur"), ("bCode", "TSUR"))).Location());
+            var list = await admin.Page("/Building/List");
+            Assert.Contains("TSUR Torre Sur", list);
+            var id = list.Substring(list.IndexOf("TSUR Torre Sur")).IdAfter("DeleteBuilding?bId=");
+            Assert.Contains("Building deleted", (await admin.GetAsync("/Building/DeleteBuilding?bId=" + id)).Location());
+            Assert.DoesNotContain("TSUR", await admin.Page("/Building/List"));
+        }
+
+        [Fact]
+        public async Task Announcement_is_added_with_its_document_and_deleted()
+        {
+            var admin = await app.Admin();
+            var saved = await admin.PostFile("/Announcement/Add", "Document", "water cut notice", ("Building", Building), ("Unit", Unit),
+                ("AName", "Water"), ("Title", "Water cut"), ("Description", "Tomorrow"), ("DueDate", "2026-12-31"), ("LocationId", "1"));
+            Assert.Contains("Announcement saved", saved.Location());
+            var list = await admin.Page("/Announcement/List");
+            Assert.Contains("Water cut", list);
+            var id = list.IdAfter("DeleteAnnouncement?aId=");
+            Assert.Contains("water cut notice", await admin.Page("/Announcement/GetDocumentById?id=" + id));
+            await admin.GetAsync("/Announcement/DeleteAnnouncement?aId=" + id);
+            Assert.DoesNotContain("Water cut", await admin.Page("/Announcement/List"));
+        }
+    }
+}
