@@ -26,7 +26,7 @@ namespace RMS.Tests
         public async Task Residence_is_added_filtered_parked_coded_and_deleted()
         {
             var admin = await app.Admin();
-            await admin.Post("/Residence/Add", ("ResidenceName", "Sol"), ("ResidenceAddress", "Av 1"), ("City", "Quito"), ("Area", "Norte"),
+            await admin.PostFile("/Residence/Add", "DocumentFile", "deed of Sol", ("ResidenceName", "Sol"), ("ResidenceAddress", "Av 1"), ("City", "Quito"), ("Area", "Norte"),
                 ("Code", "SOL1"), ("Floor", "3"), ("ParkingSlot", "P7"));
             var list = await admin.Page("/Residence/List?city=Quito");
             Assert.Contains("Sol", list);
@@ -34,7 +34,7 @@ namespace RMS.Tests
             Assert.Contains("P7 Sol", await admin.Page("/Residence/ParkingList"));
             var id = list.IdAfter("Add?resId=");
             Assert.Contains("data:image/png;base64,", await admin.Page("/Residence/GetQrcodeById?id=" + id));
-            Assert.Contains("Not Found", await admin.Page("/Residence/GetDocumentById?id=" + id));
+            Assert.Equal("deed of Sol", await admin.Page("/Residence/GetDocumentById?id=" + id));
             Assert.Contains("Successfully", (await admin.GetAsync("/Residence/DeleteResidence?resId=" + id)).Location());
             Assert.Contains("Not Found", await admin.Page("/Residence/GetQrcodeById?id=" + id));
         }

@@ -11,7 +11,15 @@ namespace RMS.Entity.Entities
         public DateTime CreatedOn { get; set; }
     }
 
-    public class Residence
+    /// <summary>A record that keeps one uploaded document.</summary>
+    public interface IDocumentEntity
+    {
+        byte[] Document { get; set; }
+        string DocumentName { get; set; }
+        string DocumentType { get; set; }
+    }
+
+    public class Residence : IDocumentEntity
     {
         [Key] public Guid Id { get; set; }
         public string ResidenceName { get; set; }
@@ -27,7 +35,7 @@ namespace RMS.Entity.Entities
         public DateTime CreatedOn { get; set; }
     }
 
-    public class Management
+    public class Management : IDocumentEntity
     {
         [Key] public Guid Id { get; set; }
         public string ClientName { get; set; }

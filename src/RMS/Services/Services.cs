@@ -72,6 +72,26 @@ namespace RMS.Services
         public Task<bool> DeleteAsync(Guid id) => repository.DeleteAsync(id);
     }
 
+    /// <summary>A service whose records keep one uploaded document, taken from the view model's DocumentFile.</summary>
+    public class DocumentService<TEntity, TVM> : CrudService<TEntity, TVM> where TEntity : class, IDocumentEntity, new() where TVM : class, new()
+    {
+        public DocumentService(IRepository<TEntity> repository) : base(repository) { }
+
+        protected override async Task Fill(TVM vm, TEntity entity)
+        {
+            if (typeof(TVM).GetProperty("DocumentFile").GetValue(vm) is not IFormFile file) return;
+            entity.Document = await Mapper.ReadAsync(file);
+            entity.DocumentName = file.FileName;
+            entity.DocumentType = file.ContentType;
+        }
+
+        public async Task<DocumentVM> GetDocumentAsync(Guid id)
+        {
+            var entity = await repository.GetAsync(id);
+            return entity?.Document == null ? null : new DocumentVM { Data = entity.Document, ContentType = entity.DocumentType, FileName = entity.DocumentName };
+        }
+    }
+
     public class FacilityService : CrudService<Facility, FacilityVM>, IFacilityService
     {
         public FacilityService(IRepository<Facility> repository) : base(repository) { }
@@ -105,44 +125,16 @@ namespace RMS.Services
         public InquiryService(IRepository<Inquiry> repository) : base(repository) { }
     }
 
-    public class ResidenceService : CrudService<Residence, ResidenceVM>, IResidenceService
+    public class ResidenceService : DocumentService<Residence, ResidenceVM>, IResidenceService
     {
         public ResidenceService(IRepository<Residence> repository) : base(repository) { }
-
-        protected override async Task Fill(ResidenceVM vm, Residence entity)
-        {
-            if (vm.DocumentFile == null) return;
-            entity.Document = await Mapper.ReadAsync(vm.DocumentFile);
-            entity.DocumentName = vm.DocumentFile.FileName;
-            entity.DocumentType = vm.DocumentFile.ContentType;
-        }
-
-        public async Task<DocumentVM> GetDocumentAsync(Guid id)
-        {
-            var entity = await repository.GetAsync(id);
-            return entity?.Document == null ? null : new DocumentVM { Data = entity.Document, ContentType = entity.DocumentType, FileName = entity.DocumentName };
-        }
     }
 
-    public class ManagementService : CrudService<Management, ManagementVM>, IManagementService
+    public class ManagementService : DocumentService<Management, ManagementVM>, IManagementService
     {
         readonly ApplicationDbContext db;
 
         public ManagementService(IRepository<Management> repository, ApplicationDbContext db) : base(repository) => this.db = db;
-
-        protected override async Task Fill(ManagementVM vm, Management entity)
-        {
-            if (vm.DocumentFile == null) return;
-            entity.Document = await Mapper.ReadAsync(vm.DocumentFile);
-            entity.DocumentName = vm.DocumentFile.FileName;
-            entity.DocumentType = vm.DocumentFile.ContentType;
-        }
-
-        public async Task<DocumentVM> GetDocumentAsync(Guid id)
-        {
-            var entity = await repository.GetAsync(id);
-            return entity?.Document == null ? null : new DocumentVM { Data = entity.Document, ContentType = entity.DocumentType, FileName = entity.DocumentName };
-        }
 
         public Task<List<Tables>> GetTablesAsync() => db.Tables.OrderBy(t => t.Number)
             .Select(t => new Tables { Id = t.Id, Number = t.Number, Seats = t.Seats }).ToListAsync();
