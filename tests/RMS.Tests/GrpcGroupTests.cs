@@ -20,14 +20,17 @@ namespace RMS.Tests
         }
 
         [Fact]
-        public async Task Sign_in_refuses_a_wrong_password_and_an_empty_form()
+        public async Task Sign_in_refuses_a_wrong_password_and_an_empty_form_and_returns_to_the_page_asked_for()
         {
             var browser = app.Browser();
             var wrong = await browser.Post("/Authentication/SignIn", ("UserName", "admin"), ("Password", "nope"));
             Assert.Contains("Wrong user name or password", wrong.Location());
             var empty = await browser.Post("/Authentication/SignIn", ("UserName", ""), ("Password", ""));
             Assert.Contains("Este campo es requerido.", await empty.Content.ReadAsStringAsync());
-            Assert.Contains("/Authentication/SignIn?ReturnUrl=/Facility/List", (await browser.GetAsync("/Facility/List")).Location());
+            var signIn = (await browser.GetAsync("/Facility/List")).Location();
+            Assert.Contains("/Authentication/SignIn?ReturnUrl=/Facility/List", signIn);
+            await browser.Page(signIn);
+            Assert.Equal("/Facility/List", (await browser.Post("/Authentication/SignIn", ("UserName", "admin"), ("Password", "admin123"))).Location());
         }
 
         [Fact]
