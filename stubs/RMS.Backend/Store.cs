@@ -108,6 +108,8 @@ namespace RMS.Backend
         public string FileName { get; set; }
         public string ContentType { get; set; }
         public byte[] Content { get; set; }
+        /// <summary>Read from the seed and saves, but never sent back in a technician's JSON.</summary>
+        public bool ShouldSerializeContent() => false;
     }
 
     public class VisitorRecord

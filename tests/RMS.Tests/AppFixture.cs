@@ -10,6 +10,8 @@ namespace RMS.Tests
     /// <summary>The web app over a fresh Sqlite file, talking to the backend stand-in started as its own process.</summary>
     public class AppFixture : WebApplicationFactory<Program>, IAsyncLifetime
     {
+        /// <summary>The building and unit the backend stand-in is seeded with.</summary>
+        public const string Building = "22222222-2222-2222-2222-222222222222", Unit = "33333333-3333-3333-3333-333333333333";
         readonly string dir = Directory.CreateTempSubdirectory("rms-tests").FullName;
         readonly int grpcPort = FreePort(), apiPort = FreePort();
         Process backend;

@@ -1,4 +1,5 @@
 using Xunit;
+using static RMS.Tests.AppFixture;
 
 namespace RMS.Tests
 {
@@ -6,7 +7,6 @@ namespace RMS.Tests
     [Collection("app")]
     public class GrpcGroupTests
     {
-        const string Building = "22222222-2222-2222-2222-222222222222", Unit = "33333333-3333-3333-3333-333333333333";
         readonly AppFixture app;
         public GrpcGroupTests(AppFixture app) => this.app = app;
 

@@ -3,6 +3,7 @@ using Microsoft.Extensions.DependencyInjection;
 using RMS.Entity.Entities;
 using RMS.Utility;
 using Xunit;
+using static RMS.Tests.AppFixture;
 
 namespace RMS.Tests
 {
@@ -10,7 +11,6 @@ namespace RMS.Tests
     [Collection("app")]
     public class MediatRGroupTests
     {
-        const string Building = "22222222-2222-2222-2222-222222222222", Unit = "33333333-3333-3333-3333-333333333333";
         readonly AppFixture app;
         public MediatRGroupTests(AppFixture app) => this.app = app;
 
