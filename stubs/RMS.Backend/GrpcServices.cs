@@ -23,8 +23,8 @@ namespace RMS.Backend
             {
                 var user = store.Users.FirstOrDefault(u => u.UserName == request.UserName && u.Password == request.Password);
                 if (user == null) return Task.FromResult(new AuthenticationRes { UserRes = new UserRes { Status = 0 } });
-                user.Token = Guid.NewGuid().ToString("N");
-                user.RefreshToken = Guid.NewGuid().ToString("N");
+                user.Token ??= Guid.NewGuid().ToString("N");
+                user.RefreshToken ??= Guid.NewGuid().ToString("N");
                 return Task.FromResult(new AuthenticationRes
                 {
                     UserRes = new UserRes
@@ -43,7 +43,6 @@ namespace RMS.Backend
             {
                 var user = store.Users.FirstOrDefault(u => u.UserName == request.UserName && u.Password == request.Password && u.RefreshToken == request.RefreshToken && u.RefreshToken != null);
                 if (user == null) return Task.FromResult(Text.Result("*Session expired, please sign in again", "Error"));
-                user.Token = Guid.NewGuid().ToString("N");
                 return Task.FromResult(new ResultRes { Message = user.Token, Status = "" });
             }
         }
@@ -96,8 +95,12 @@ namespace RMS.Backend
         {
             lock (store.Lock)
             {
-                var user = store.Users.FirstOrDefault(u => u.UserName == request.UserName && u.Email == request.Email && u.IsAdmin != resident);
-                if (user == null || !store.ResetAllowed.Remove(user.Id)) return Text.Result("User not found or reset not verified", "Error");
+                var user = store.Users.FirstOrDefault(u => (request.UserName == "" || u.UserName == request.UserName) && u.Email == request.Email
+                    && u.IsAdmin != resident && store.ResetAllowed.Contains(u.Id));
+                if (user == null) return Text.Result("User not found or reset not verified", "Error");
+                store.ResetAllowed.Remove(user.Id);
+                // An activation link sends no password: it activates the account.
+                if (request.Password == "") { user.Status = 1; return Text.Result("Account activated"); }
                 user.Password = request.Password;
                 return Text.Result("Password changed");
             }
@@ -265,7 +268,7 @@ namespace RMS.Backend
                 var res = new AnnouncementListRes();
                 res.Response.AddRange(store.Announcements.OrderByDescending(a => a.CreatedOn).Select(a => new AnnouncementRes
                 {
-                    AId = a.Id.ToString(), Title = a.Title, Description = a.Description ?? "", AName = a.Name ?? "",
+                    AId = a.Id.ToString(), Api = a.Document != null ? a.Id.ToString() : "", Title = a.Title, Description = a.Description ?? "", AName = a.Name ?? "",
                     Building = a.Building.ToString(), BuildingName = store.BuildingName(a.Building), Unit = a.Unit.ToString(),
                     UnitName = store.UnitName(a.Unit), DueDate = Text.Date(a.DueDate), PaymentStatus = a.PaymentStatus,
                     PaidBy = Guid.Empty.ToString(), LocationId = a.LocationId ?? "", CreatedOn = Text.Date(a.CreatedOn), UpadtedOn = Text.Date(a.UpdatedOn)

@@ -226,7 +226,7 @@ namespace RMS.Backend
                     var userName = (string)body["UserName"];
                     if (store.Users.Any(o => o != u && o.UserName == userName)) return Fail("User name already used");
                     var isNew = u == null;
-                    if (isNew) u = new User { IsAdmin = false, CreatedBy = Caller(ctx)?.Id ?? Guid.Empty };
+                    if (isNew) u = new User { IsAdmin = false, Status = 6, CreatedBy = Caller(ctx)?.Id ?? Guid.Empty };
                     var id = u.Id;
                     JsonConvert.PopulateObject(body.ToString(), u);
                     u.Id = id;

@@ -39,13 +39,31 @@ namespace RMS.Tests
             var browser = app.Browser();
             var sent = await browser.Post("/Authentication/ForgotPassword", ("UserName", "admin"), ("Email", "admin@rms.local"));
             Assert.Contains("Please Check your Email", sent.Location());
-            var mail = File.ReadAllText(Directory.GetFiles(app.MailFolder).Single());
+            var mail = Directory.GetFiles(app.MailFolder).Select(File.ReadAllText).Single(m => m.Contains("token="));
             var token = System.Text.RegularExpressions.Regex.Match(mail, "token=(\\w+)").Groups[1].Value;
             Assert.Contains(token, await browser.Page("/Authentication/ResetPassword?token=" + token));
             (string, string)[] form = { ("Token", token), ("IsAdmin", "true"), ("UserName", "admin"), ("Email", "admin@rms.local"), ("Password", "admin123") };
             Assert.Contains("Password Successfully Reset", (await browser.Post("/Authentication/ResetPassword", form)).Location());
             Assert.DoesNotContain("Successfully", (await browser.Post("/Authentication/ResetPassword", form)).Location());
             await app.Admin();
+        }
+
+        [Fact]
+        public async Task New_user_is_inactive_until_the_mailed_link_activates_the_account()
+        {
+            var admin = await app.Admin();
+            await admin.Post("/User/Add", ("UserName", "newbie"), ("Password", "start123"), ("Email", "newbie@rms.local"), ("Fname", "New"),
+                ("Lname", "Bie"), ("phoneNumber1", "+593990000001"), ("phoneNumber2", "+593990000002"), ("Address", "Street 2"));
+            var browser = app.Browser();
+            (string, string)[] signIn = { ("UserName", "newbie"), ("Password", "start123") };
+            Assert.Contains("InActiive", (await browser.Post("/Authentication/SignIn", signIn)).Location());
+            var mail = Directory.GetFiles(app.MailFolder).Select(File.ReadAllText).Single(m => m.Contains("newbie@rms.local"));
+            var link = System.Text.RegularExpressions.Regex.Match(mail, "/Authentication/ActivateAccount\\?Email=\\S+&Key=(\\w+)");
+            Assert.Contains(link.Groups[1].Value, await browser.Page(link.Value));
+            Assert.Null((await browser.Post("/Authentication/ActivateAccount", ("Email", "newbie@rms.local"), ("Key", "wrong"))).Headers.Location);
+            var activated = await browser.Post("/Authentication/ActivateAccount", ("Email", "newbie@rms.local"), ("Key", link.Groups[1].Value));
+            Assert.Contains("Successfully", activated.Location());
+            Assert.Equal("/", (await browser.Post("/Authentication/SignIn", signIn)).Location());
         }
 
         [Fact]
@@ -85,9 +103,11 @@ namespace RMS.Tests
             var saved = await admin.PostFile("/Announcement/Add", "Document", "water cut notice", ("Building", Building), ("Unit", Unit),
                 ("AName", "Water"), ("Title", "Water cut"), ("Description", "Tomorrow"), ("DueDate", "2026-12-31"), ("LocationId", "1"));
             Assert.Contains("Announcement saved", saved.Location());
+            await admin.Post("/Announcement/Add", ("Building", Building), ("Unit", Unit), ("Title", "Gas check"), ("DueDate", "2026-12-31"), ("LocationId", "1"));
             var list = await admin.Page("/Announcement/List");
-            Assert.Contains("Water cut", list);
-            var id = list.IdAfter("DeleteAnnouncement?aId=");
+            Assert.Contains("Gas check", list);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(list, "GetDocumentById"));
+            var id = list.IdAfter("GetDocumentById?id=");
             Assert.Contains("water cut notice", await admin.Page("/Announcement/GetDocumentById?id=" + id));
             await admin.GetAsync("/Announcement/DeleteAnnouncement?aId=" + id);
             Assert.DoesNotContain("Water cut", await admin.Page("/Announcement/List"));

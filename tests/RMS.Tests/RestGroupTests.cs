@@ -75,6 +75,7 @@ namespace RMS.Tests
         public async Task User_is_added_edited_listed_and_deleted()
         {
             var admin = await app.Admin();
+            await admin.Page("/Authentication/RefreshToken");
             var saved = await admin.Post("/User/Add", ("UserName", "jdoe"), ("Password", "secret1"), ("Email", "jdoe@rms.local"), ("Fname", "John"),
                 ("Lname", "Doe"), ("phoneNumber1", "+593991112222"), ("phoneNumber2", "+593993334444"), ("Address", "Street 1"));
             Assert.Contains("User added", saved.Location());

@@ -322,6 +322,7 @@ namespace RMS.Web.Controllers
 
                 AuthenticationService.AuthenticationServiceClient authenticationServiceClient = new AuthenticationService.AuthenticationServiceClient(ServiceHelper.GrpcChannel);
                 ResetPasswordReq req = new ResetPasswordReq();
+                req.Token = activateAccountVM.Key;
 
                 var response = await authenticationServiceClient.VerifyResetPasswordAsync(req);
                 if (response.JsonToken == "Success")

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using RMS.Utility;
 using RMS.Utility.Models;
 using RMS.Utility.Helper;
+using RMS.Web.Helper;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -99,6 +100,7 @@ namespace RMS.Web.Controllers
                 {
                     if (userVM.Id.ToString() == "00000000-0000-0000-0000-000000000000")
                     {
+                        await SendActivationMail(userVM);
                         TempData["Status"] = (string)data.status;
                         TempData["Msg"] = (string)data.message;
 
@@ -169,6 +171,24 @@ namespace RMS.Web.Controllers
             }
 
             return View(allUsers);
+        }
+
+        /// <summary>Mails the new user the link that activates the account.</summary>
+        private async Task SendActivationMail(UserVM userVM)
+        {
+            var authenticationServiceClient = new Protos.AuthenticationService.AuthenticationServiceClient(ServiceHelper.GrpcChannel);
+            var response = await authenticationServiceClient.ResetPasswordAsync(new Protos.ResetPasswordReq { UserName = userVM.UserName, Email = userVM.Email ?? "" });
+            string getToken = response.JsonToken;
+            if (getToken == "No Record Found") return;
+            CacheHelper.Set(EmailHelper.CacheKeyActvatedAccount(userVM.Email, getToken), new ActivateAdminVM { Email = userVM.Email, IsAdmin = false });
+
+            string ActionUrl = System.Configuration.ConfigurationManager.AppSettings["BaseURL"] + "/Authentication/ActivateAccount?Email=" + Uri.EscapeDataString(userVM.Email) + "&Key=" + getToken;
+            TemplateEmailVM templateEmailVM = new TemplateEmailVM();
+            templateEmailVM.Recipient = userVM.Email;
+            templateEmailVM.StatusType = Utility.Models.Enum.StatusType.ActivateAccount.ToString();
+            templateEmailVM.TemplateIdOrPath = Utility.Models.Enum.EmailTemplateType.ActivateAccount.ToString();
+            templateEmailVM.ListString = new Dictionary<string, string> { { "ACTIVATELINK", ActionUrl }, { "UserName", userVM.UserName } };
+            await new EmailHelper().PostEmailDataAsync(templateEmailVM);
         }
 
         [HttpGet]

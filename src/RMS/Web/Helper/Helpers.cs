@@ -31,6 +31,8 @@ namespace RMS.Web.Helper
         public static bool Contains(string key) => Cache.TryGetValue(key, out _);
 
         public static T Get<T>(string key) => Cache.Get<T>(key);
+
+        public static void Set<T>(string key, T value) => Cache.Set(key, value);
     }
 
     /// <summary>Hands mails to the backend's mail endpoint.</summary>
