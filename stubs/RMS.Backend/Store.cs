@@ -108,7 +108,7 @@ namespace RMS.Backend
         public string FileName { get; set; }
         public string ContentType { get; set; }
         public byte[] Content { get; set; }
-        /// <summary>Read from the seed and saves, but never sent back in a technician's JSON.</summary>
+        /// <summary>Read from the seed and kept, but never sent back in a technician's JSON.</summary>
         public bool ShouldSerializeContent() => false;
     }
 

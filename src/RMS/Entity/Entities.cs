@@ -133,7 +133,7 @@ namespace RMS.Entity.Entities
         public DateTime CheckedOn { get; set; }
     }
 
-    public class Complaint
+    public class Complaint : IDocumentEntity
     {
         [Key] public Guid Id { get; set; }
         public Guid Building { get; set; }

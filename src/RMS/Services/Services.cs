@@ -73,23 +73,13 @@ namespace RMS.Services
     }
 
     /// <summary>A service whose records keep one uploaded document, taken from the view model's DocumentFile.</summary>
-    public class DocumentService<TEntity, TVM> : CrudService<TEntity, TVM> where TEntity : class, IDocumentEntity, new() where TVM : class, new()
+    public class DocumentService<TEntity, TVM> : CrudService<TEntity, TVM> where TEntity : class, IDocumentEntity, new() where TVM : class, IDocumentUpload, new()
     {
         public DocumentService(IRepository<TEntity> repository) : base(repository) { }
 
-        protected override async Task Fill(TVM vm, TEntity entity)
-        {
-            if (typeof(TVM).GetProperty("DocumentFile").GetValue(vm) is not IFormFile file) return;
-            entity.Document = await Mapper.ReadAsync(file);
-            entity.DocumentName = file.FileName;
-            entity.DocumentType = file.ContentType;
-        }
+        protected override Task Fill(TVM vm, TEntity entity) => Mapper.ReadDocumentAsync(vm.DocumentFile, entity);
 
-        public async Task<DocumentVM> GetDocumentAsync(Guid id)
-        {
-            var entity = await repository.GetAsync(id);
-            return entity?.Document == null ? null : new DocumentVM { Data = entity.Document, ContentType = entity.DocumentType, FileName = entity.DocumentName };
-        }
+        public async Task<DocumentVM> GetDocumentAsync(Guid id) => Mapper.ToDocument(await repository.GetAsync(id));
     }
 
     public class FacilityService : CrudService<Facility, FacilityVM>, IFacilityService

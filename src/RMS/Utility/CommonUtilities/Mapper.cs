@@ -1,4 +1,6 @@
 using Microsoft.AspNetCore.Http;
+using RMS.Entity.Entities;
+using RMS.Utility.Models;
 
 namespace RMS.Utility.CommonUtilities
 {
@@ -24,5 +26,18 @@ namespace RMS.Utility.CommonUtilities
             await file.CopyToAsync(ms);
             return ms.ToArray();
         }
+
+        /// <summary>Keeps an uploaded file, when one was sent, as the record's document.</summary>
+        public static async Task ReadDocumentAsync(IFormFile file, IDocumentEntity entity)
+        {
+            if (file == null) return;
+            entity.Document = await ReadAsync(file);
+            entity.DocumentName = file.FileName;
+            entity.DocumentType = file.ContentType;
+        }
+
+        /// <summary>The record's document, or null when it has none.</summary>
+        public static DocumentVM ToDocument(IDocumentEntity entity) =>
+            entity?.Document == null ? null : new DocumentVM { Data = entity.Document, ContentType = entity.DocumentType, FileName = entity.DocumentName };
     }
 }

@@ -169,10 +169,7 @@ namespace RMS.Utility.Handlers
             FacilityBookingHandlers.Save(db, db.Complaints, c.Complaint, async (vm, e) =>
             {
                 e.Status = (int)vm.Status;
-                if (vm.DocumentFile == null) return;
-                e.Document = await Mapper.ReadAsync(vm.DocumentFile);
-                e.DocumentName = vm.DocumentFile.FileName;
-                e.DocumentType = vm.DocumentFile.ContentType;
+                await Mapper.ReadDocumentAsync(vm.DocumentFile, e);
             }, ct);
 
         public async Task<List<ComplaintVM>> Handle(GetComplaintsQuery q, CancellationToken ct)
@@ -196,8 +193,7 @@ namespace RMS.Utility.Handlers
 
         public async Task<DocumentVM> Handle(GetComplaintDocumentQuery q, CancellationToken ct)
         {
-            var complaint = await db.Complaints.FindAsync(new object[] { q.Id }, ct);
-            return complaint?.Document == null ? null : new DocumentVM { Data = complaint.Document, ContentType = complaint.DocumentType, FileName = complaint.DocumentName };
+            return Mapper.ToDocument(await db.Complaints.FindAsync(new object[] { q.Id }, ct));
         }
 
         public Task<bool> Handle(DeleteComplaintCommand c, CancellationToken ct) => FacilityBookingHandlers.Delete(db, db.Complaints, c.Id, ct);

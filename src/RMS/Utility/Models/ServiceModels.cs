@@ -12,7 +12,13 @@ namespace RMS.Utility.Models
         public DateTime CreatedOn { get; set; }
     }
 
-    public class ResidenceVM
+    /// <summary>A view model that may carry an uploaded document.</summary>
+    public interface IDocumentUpload
+    {
+        IFormFile DocumentFile { get; }
+    }
+
+    public class ResidenceVM : IDocumentUpload
     {
         public Guid Id { get; set; }
         public string ResidenceName { get; set; }
@@ -34,7 +40,7 @@ namespace RMS.Utility.Models
         public int Seats { get; set; }
     }
 
-    public class ManagementVM
+    public class ManagementVM : IDocumentUpload
     {
         public Guid Id { get; set; }
         public string ClientName { get; set; }
