@@ -190,7 +190,7 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
             <label class=""d-flex"">
                 <a href=""#"" class=""flex-fill"">Facing:</a>
             </label>
-            <select class=""custom-select"" id=""inputGroupSelect02"">
+            <select class=""custom-select"" id=""inputGroupSelect02"" name=""Facing"">
                 <option selected disabled>Note</option>
                 <option value=""0"">N-S</option>
                 <option value=""1"">S-N</option>

@@ -81,13 +81,6 @@ WriteAttributeValue("", 1752, Model.FileExtension, 1752, 18, false);
 #line hidden
 #nullable disable
 #nullable restore
-#line 30 "/Views/DocBanner/Add.cshtml"
-                Write(Html.HiddenFor(m => m.Name));
-
-#line default
-#line hidden
-#nullable disable
-#nullable restore
 #line 31 "/Views/DocBanner/Add.cshtml"
                 Write(Html.HiddenFor(m => m.FileName));
 
@@ -132,7 +125,7 @@ WriteAttributeValue("", 1752, Model.FileExtension, 1752, 18, false);
             WriteLiteral("\r\n");
 #nullable restore
 #line 38 "/Views/DocBanner/Add.cshtml"
-                 if (@Model.IsReplaceDocRequest)
+                 // The replace file field is always there in update mode; ticking Replace Document sends it.
                 {
 
 #line default
@@ -151,7 +144,7 @@ WriteAttributeValue("", 1752, Model.FileExtension, 1752, 18, false);
             BeginWriteAttribute("value", " value=\"", 2494, "\"", 2512, 1);
 #nullable restore
 #line 54 "/Views/DocBanner/Add.cshtml"
-WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
+WriteAttributeValue("", 2502, "true", 2502, 10, true);
 
 #line default
 #line hidden
@@ -190,7 +183,11 @@ WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
                     <label for=""text-input"" class="" form-control-label text-info"">Name:</label>
                 </div>
                 <div class=""col-12 col-md-9"">
-                    <input type=""text"" id=""Name"" name=""Name"" class=""form-control"" autofocus>
+                    <input type=""text"" id=""Name"" name=""Name""");
+            BeginWriteAttribute("value", " value=\"", 0, "\"", 0, 1);
+            WriteAttributeValue("", 0, Model.Name, 0, 0, false);
+            EndWriteAttribute();
+            WriteLiteral(@" class=""form-control"" autofocus>
                 </div>
             </div>
 
@@ -223,7 +220,7 @@ WriteAttributeValue("", 2502, Model.ReplaceDoc, 2502, 10, false);
             });
 
 
-            $('#Name').on('input', function () {
+            $('#Name').on('keypress', function () {
                 var k = event.keyCode || event.which;
                 var inputVal = $('#Name').val() ? $('#Name').val() : """";
 

@@ -302,7 +302,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
             WriteLiteral("\">\r\n                        <p>");
 #nullable restore
 #line 73 "/Views/Residence/Add.cshtml"
-                      Write(Localizer.GetTranslation("Heat_expence"));
+                      Write(Localizer.GetTranslation("Water_expence"));
 
 #line default
 #line hidden
@@ -318,7 +318,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
             WriteLiteral("\">\r\n                        <p>");
 #nullable restore
 #line 79 "/Views/Residence/Add.cshtml"
-                      Write(Localizer.GetTranslation("Water_expence"));
+                      Write(Localizer.GetTranslation("Heat_expence"));
 
 #line default
 #line hidden
@@ -448,25 +448,25 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
         e.preventDefault();
 
         let inputs = [...document.querySelectorAll(""#areas input"")];
-        if (inputs[0].value <= inputs[1].value) {
+        if (+inputs[0].value <= +inputs[1].value) {
             window.alert(""Предупреждение! Площадь помещений не может быть больше чем площадь дома"");
             return;
         }
         if (inputs.length > 2) {
-            if (inputs[1].value < (+inputs[2].value) + (+inputs[3].value)) {
+            if (+inputs[0].value < (+inputs[2].value) + (+inputs[3].value)) {
                 window.alert(""Предупреждение! Жилая и нежилая площадь не могут быть больше общей площади дома"");
                 return;
             }
-            if (inputs[4].value > inputs[1].value) {
+            if (+inputs[4].value > +inputs[0].value) {
                 window.alert(""Предупреждение! Площадь без доли на общедомовные нужды не может быть больше общей площади дома"");
                 return;
             }
-            if (inputs[4].value < (+inputs[2].value) + (+inputs[3].value)) {
+            if (+inputs[4].value < (+inputs[2].value) + (+inputs[3].value)) {
                 window.alert(""Предупреждение! Площадь без общедомовных нужд не может быть меньше жилой и нежилой сложенных вместе"");
                 return;
             }
 
-            if ((+inputs[4].value) + (+inputs[5].value) != inputs[1].value) {
+            if ((+inputs[4].value) + (+inputs[5].value) != +inputs[0].value) {
                 window.alert(""Предупреждение! Неверно посчитаны остаточные проценты."");
                 return;
             }

@@ -78,7 +78,7 @@ WriteAttributeValue("", 271, Url.Action("Add","ServiceProvider"), 271, 32, false
 #line 15 "/Views/ServiceProvider/Add.cshtml"
  // ProviderImage must be non-null; each element yields one file editor, and an empty list renders
  // none.
- foreach (var item in Model.ProviderImage!)
+ for (var i = 0; i < Model.ProviderImage!.Count; i++)
 {
 
 #line default
@@ -87,10 +87,10 @@ WriteAttributeValue("", 271, Url.Action("Add","ServiceProvider"), 271, 32, false
             WriteLiteral("        <span class=\"input-group-btn\">\r\n            <span class=\"btn btn-primary btn-file\">\r\n                <i class=\"fa-sharp fa-solid fa-image\"></i>");
 #nullable restore
 #line 18 "/Views/ServiceProvider/Add.cshtml"
-                                                  // The lambda reads ImageFile from the loop variable
-                                                  // rather than from the page model, so the field name
-                                                  // is taken from the expression text item.ImageFile.
-                                                  Write(Html.EditorFor(m => item.ImageFile));
+                                                  // The lambda indexes the page model, so the field is
+                                                  // named ProviderImage[i].ImageFile and binds back to
+                                                  // that entry of the list.
+                                                  Write(Html.EditorFor(m => m.ProviderImage[i].ImageFile));
 
 #line default
 #line hidden

@@ -176,7 +176,7 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
             BeginContext(1071, 101, false);
 #nullable restore
 #line (37, 17)-(37, 118) "/Views/Building/Add.cshtml"
-           Write(Html.PasswordFor(x => x.CreatedBy, new { @readonly = "true", @class = "form-control" }));
+           Write(Html.PasswordFor(x => x.CreatedBy, new { @readonly = "true", @class = "form-control", value = Model.CreatedBy }));
 
 #line default
 #line hidden

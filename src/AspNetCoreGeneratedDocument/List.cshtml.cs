@@ -55,15 +55,16 @@ namespace AspNetCoreGeneratedDocument
             BeginWriteAttribute("for", " for=\"", 80, "\"", 86, 0);
             EndWriteAttribute();
             WriteLiteral(">地區</label>\r\n    <select");
-            BeginWriteAttribute("onchange", " onchange=\"", 100, "\"", 146, 1);
+            // Choosing a city reloads the list for that city.
+            BeginWriteAttribute("onchange", " onchange=\"", 100, "\"", 146, 2);
 #nullable restore
 #line 12 "/Views/Residence/List.cshtml"
-WriteAttributeValue("", 111, Url.Action("List", "Residence"), 111, 35, false);
+WriteAttributeValue("", 111, "location.href='" + Url.Action("List", "Residence") + "?Condition.city='", 111, 35, false);
 
 #line default
 #line hidden
 #nullable disable
-            WriteAttributeValue("", 146, "+", 146, 1, true);
+            WriteAttributeValue("", 146, "+encodeURIComponent(this.value)", 146, 1, true);
             EndWriteAttribute();
             BeginWriteAttribute("id", " id=\"", 147, "\"", 175, 1);
 #nullable restore
@@ -136,7 +137,7 @@ WriteAttributeValue("", 367, Url.Action("List"), 367, 20, false);
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("\r\n        <span>樓<input max=\"50\" size=\"5\"");
+            WriteLiteral("\r\n        <span>樓<input name=\"Condition.floor\" max=\"50\" size=\"5\"");
             // The floor box shows Model.Condition.floor; when floor is null the single-value rule
             // drops the value attribute and the box renders empty.
             BeginWriteAttribute("value", " value=\"", 486, "\"", 522, 1);
@@ -196,8 +197,8 @@ WriteAttributeValue("", 671, Url.Action("Add", "Residence", new { resId = item.I
             WriteLiteral("><div");
             BeginWriteAttribute("class", " class=\"", 732, "\"", 740, 0);
             EndWriteAttribute();
-            WriteLiteral(">\r\n                <div");
-            BeginWriteAttribute("class", " class=\"", 758, "\"", 812, 1);
+            WriteLiteral(">\r\n                <img alt=\"\"");
+            BeginWriteAttribute("src", " src=\"", 758, "\"", 812, 1);
 #nullable restore
 #line 28 "/Views/Residence/List.cshtml"
 // The ~ is resolved against the app's base path. When an item has no image, concatenating null
@@ -208,7 +209,7 @@ WriteAttributeValue("", 766, Url.Content("~/image/" + item?.ResidenceImage?.Imag
 #line hidden
 #nullable disable
             EndWriteAttribute();
-            WriteLiteral("></div>\r\n                <div");
+            WriteLiteral(" />\r\n                <div");
             BeginWriteAttribute("class", " class=\"", 832, "\"", 839, 0);
             EndWriteAttribute();
             WriteLiteral(">");

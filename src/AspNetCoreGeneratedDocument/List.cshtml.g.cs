@@ -147,9 +147,11 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
                 Write(item.bCode + " " + item.bName);
                 WriteLiteral(" <a href=\"");
                 Write(Url.Action("Add", "Building", new { bId = item.bId }));
-                WriteLiteral("\">Edit</a> <a href=\"");
+                WriteLiteral("\">Edit</a> <form method=\"post\" action=\"");
                 Write(Url.Action("DeleteBuilding", "Building", new { bId = item.bId }));
-                WriteLiteral("\">Delete</a></div>\r\n");
+                WriteLiteral("\">");
+                Write(Html.AntiForgeryToken());
+                WriteLiteral("<button>Delete</button></form></div>\r\n");
             }
 #pragma warning restore 1998
         }

@@ -108,7 +108,7 @@ using Microsoft.AspNetCore.Mvc.Localization;
 ");
 #nullable restore
 #line 32 "B:\RESIDENT MAINTAINANCE\RMS\RMS.Web\Views\Technician\List.cshtml"
-                                 foreach (var item in Model.UserReq)
+                                 foreach (var item in Model.UserReq.DistinctBy(usr=>usr.Sender))
                                 {
                                     var sectCount=0;
 
@@ -214,7 +214,7 @@ WriteAttributeValue("", 2514, statusId, 2514, 9, false);
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("                                                                    <option value=\"Pending\">Pending</option>\r\n                                                                    <option value=\"Ongoing\">Ongoing</option>\r\n");
+                WriteLiteral("                                                                    <option value=\"Pending\">Pending</option>\r\n                                                                    <option value=\"Ongoing\">Ongoing</option>\r\n                                                                    <option value=\"Done\" selected>Done</option>\r\n");
 #nullable restore
 #line 56 "B:\RESIDENT MAINTAINANCE\RMS\RMS.Web\Views\Technician\List.cshtml"
                                                                 } else {
@@ -264,10 +264,10 @@ WriteAttributeValue("", 2514, statusId, 2514, 9, false);
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("                                                            </button>\r\n");
 #nullable restore
 #line 75 "B:\RESIDENT MAINTAINANCE\RMS\RMS.Web\Views\Technician\List.cshtml"
                                                         } 
+                WriteLiteral("                                                            </button>\r\n");
 
 #line default
 #line hidden

@@ -72,16 +72,17 @@ namespace RMS.Backend
         {
             lock (store.Lock)
             {
-                string answer;
-                if (!store.ResetTokens.TryGetValue(request.Token, out var reset) || reset.Expires < DateTime.Now) answer = "Expired";
-                else if (reset.Used) answer = "Already";
+                var res = new ResetPasswordRes();
+                if (!store.ResetTokens.TryGetValue(request.Token, out var reset) || reset.Expires < DateTime.Now) res.JsonToken = "Expired";
+                else if (reset.Used) res.JsonToken = "Already";
                 else
                 {
                     reset.Used = true;
                     store.ResetAllowed.Add(reset.UserId);
-                    answer = "Success";
+                    var user = store.Users.FirstOrDefault(u => u.Id == reset.UserId);
+                    res.JsonToken = "Success"; res.UserName = user?.UserName ?? ""; res.Email = user?.Email ?? "";
                 }
-                return Task.FromResult(new ResetPasswordRes { JsonToken = answer });
+                return Task.FromResult(res);
             }
         }
     }
@@ -117,7 +118,7 @@ namespace RMS.Backend
 
         static BuildingRes ToRes(BuildingRecord b) => new BuildingRes
         {
-            BId = b.Id.ToString(), BName = b.Name, BCode = b.Code ?? "", CreatedOn = Text.Date(b.CreatedOn), UpadtedOn = Text.Date(b.UpdatedOn)
+            BId = b.Id.ToString(), BName = b.Name, BCode = b.Code ?? "", CreatedOn = Text.Date(b.CreatedOn), UpadtedOn = b.UpdatedOn == null ? "" : Text.Date(b.UpdatedOn.Value)
         };
 
         public override Task<DDListRes> GetBuildingList(DDListReq request, ServerCallContext context)
@@ -149,8 +150,8 @@ namespace RMS.Backend
                 var b = store.Buildings.FirstOrDefault(b => b.Id == Text.Id(request.BId));
                 if (store.Buildings.Any(o => o != b && o.Code == request.BCode))
                     return Task.FromResult(Text.Result("Building code already used", "Error"));
-                if (b == null) store.Buildings.Add(b = new BuildingRecord());
-                b.Name = request.BName; b.Code = request.BCode; b.UpdatedOn = DateTime.Now;
+                if (b == null) store.Buildings.Add(b = new BuildingRecord()); else b.UpdatedOn = DateTime.Now;
+                b.Name = request.BName; b.Code = request.BCode;
                 return Task.FromResult(Text.Result("Building saved"));
             }
         }

@@ -30,7 +30,8 @@ namespace RMS.Backend
         public string Name { get; set; }
         public string Code { get; set; }
         public DateTime CreatedOn { get; set; } = DateTime.Now;
-        public DateTime UpdatedOn { get; set; } = DateTime.Now;
+        /// <summary>Null until the building is first edited; sent as an empty date.</summary>
+        public DateTime? UpdatedOn { get; set; }
     }
 
     public class UnitRecord

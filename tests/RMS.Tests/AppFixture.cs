@@ -96,6 +96,15 @@ namespace RMS.Tests
             return await res.Content.ReadAsStringAsync();
         }
 
+        /// <summary>Submits the page's form that posts to the given address, with the page's antiforgery token.</summary>
+        public static Task<HttpResponseMessage> Submit(this HttpClient client, string page, string action)
+        {
+            var form = System.Text.RegularExpressions.Regex.Match(page, "action=\"" + System.Text.RegularExpressions.Regex.Escape(action)
+                + "\">.*?name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"");
+            Assert.True(form.Success, "no form for " + action);
+            return client.Post(action, ("__RequestVerificationToken", form.Groups[1].Value));
+        }
+
         public static string Location(this HttpResponseMessage res) => Uri.UnescapeDataString(res.Headers.Location?.OriginalString ?? "");
 
         /// <summary>The first id that follows the given text in a page, e.g. "DeleteSlot?sId=".</summary>

@@ -15,6 +15,10 @@ namespace RMS.Tests
         {
             var admin = await app.Admin();
             Assert.Contains("Welcome Super Admin", await admin.Page("/"));
+            var remembered = await app.Browser().Post("/Authentication/SignIn", ("UserName", "admin"), ("Password", "admin123"), ("RememberMe", "true"));
+            var jwt = remembered.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith("jwtToken="));
+            Assert.Contains("httponly", jwt);
+            Assert.Contains("secure", jwt);
             await admin.GetAsync("/Authentication/Logout");
             Assert.Contains("/Authentication/SignIn", (await admin.GetAsync("/")).Location());
         }
@@ -39,12 +43,27 @@ namespace RMS.Tests
             var browser = app.Browser();
             var sent = await browser.Post("/Authentication/ForgotPassword", ("UserName", "admin"), ("Email", "admin@rms.local"));
             Assert.Contains("Please Check your Email", sent.Location());
-            var mail = Directory.GetFiles(app.MailFolder).Select(File.ReadAllText).Single(m => m.Contains("token="));
-            var token = System.Text.RegularExpressions.Regex.Match(mail, "token=(\\w+)").Groups[1].Value;
+            string Token(string email) => System.Text.RegularExpressions.Regex.Match(Directory.GetFiles(app.MailFolder).Order().Select(File.ReadAllText)
+                .Last(m => m.Contains("To: " + email) && m.Contains("token=")), "token=(\\w+)").Groups[1].Value;
+            var token = Token("admin@rms.local");
             Assert.Contains(token, await browser.Page("/Authentication/ResetPassword?token=" + token));
             (string, string)[] form = { ("Token", token), ("IsAdmin", "true"), ("UserName", "admin"), ("Email", "admin@rms.local"), ("Password", "admin123") };
             Assert.Contains("Password Successfully Reset", (await browser.Post("/Authentication/ResetPassword", form)).Location());
             Assert.DoesNotContain("Successfully", (await browser.Post("/Authentication/ResetPassword", form)).Location());
+            await app.Admin();
+
+            // A non-administrator reset of the administrator's own token changes nothing, and says so.
+            await browser.Post("/Authentication/ForgotPassword", ("UserName", "admin"), ("Email", "admin@rms.local"));
+            form = new[] { ("Token", Token("admin@rms.local")), ("IsAdmin", "false"), ("UserName", "admin"), ("Email", "admin@rms.local"), ("Password", "other1") };
+            Assert.Contains("Not Reset", (await browser.Post("/Authentication/ResetPassword", form)).Location());
+
+            // The token's own account gets the new password, whatever account the form names.
+            await (await app.Admin()).Post("/User/Add", ("UserName", "carl"), ("Password", "carl123"), ("Email", "carl@rms.local"), ("Fname", "Carl"),
+                ("Lname", "Ruiz"), ("phoneNumber1", "+593990000003"), ("phoneNumber2", "+593990000004"), ("Address", "Street 3"));
+            await browser.Post("/Authentication/ForgotPassword", ("UserName", "carl"), ("Email", "carl@rms.local"));
+            form = new[] { ("Token", Token("carl@rms.local")), ("IsAdmin", "false"), ("UserName", "admin"), ("Email", "admin@rms.local"), ("Password", "carl456") };
+            Assert.Contains("Successfully", (await browser.Post("/Authentication/ResetPassword", form)).Location());
+            Assert.Contains("InActiive", (await browser.Post("/Authentication/SignIn", ("UserName", "carl"), ("Password", "carl456"))).Location());
             await app.Admin();
         }
 
@@ -92,7 +111,9 @@ namespace RMS.Tests
             var list = await admin.Page("/Building/List");
             Assert.Contains("TSUR Torre Sur", list);
             var id = list.Substring(list.IndexOf("TSUR Torre Sur")).IdAfter("DeleteBuilding?bId=");
-            Assert.Contains("Building deleted", (await admin.GetAsync("/Building/DeleteBuilding?bId=" + id)).Location());
+            await admin.GetAsync("/Building/DeleteBuilding?bId=" + id);
+            Assert.Contains("TSUR", await admin.Page("/Building/List"));
+            Assert.Contains("Building deleted", (await admin.Submit(list, "/Building/DeleteBuilding?bId=" + id)).Location());
             Assert.DoesNotContain("TSUR", await admin.Page("/Building/List"));
         }
 
@@ -110,6 +131,8 @@ namespace RMS.Tests
             var id = list.IdAfter("GetDocumentById?id=");
             Assert.Contains("water cut notice", await admin.Page("/Announcement/GetDocumentById?id=" + id));
             await admin.GetAsync("/Announcement/DeleteAnnouncement?aId=" + id);
+            Assert.Contains("Water cut", await admin.Page("/Announcement/List"));
+            Assert.Contains("Announcement deleted", (await admin.Submit(list, "/Announcement/DeleteAnnouncement?aId=" + id)).Location());
             Assert.DoesNotContain("Water cut", await admin.Page("/Announcement/List"));
         }
     }

@@ -67,14 +67,17 @@ namespace RMS.Tests
             Assert.Contains("Treasurer", await admin.Page("/Commitee/List"));
             Assert.Contains("deleted", (await admin.GetAsync("/Commitee/DeleteCommitee?cId=" + id)).Location());
             Assert.DoesNotContain("Rosa", await admin.Page("/Commitee/List"));
+            Assert.Contains("/Commitee/List", (await admin.GetAsync("/Commitee/DeleteCommitee")).Location());
         }
 
         [Fact]
         public async Task Checkpoint_is_added_with_a_qr_code_its_log_filtered_and_deleted()
         {
             var admin = await app.Admin();
-            Assert.Contains("Checkpoint saved", (await admin.Post("/Checkpoint/Add", ("checkpointCode", "GT1"), ("checkpointName", "Gate"), ("BuildingCode", "TORA"), ("Type", "1"))).Location());
-            var id = Guid.Parse((await admin.Page("/Checkpoint/List")).IdAfter("DeleteCheckpoint?cId="));
+            Assert.Contains("Checkpoint saved", (await admin.Post("/Checkpoint/Add", ("checkpointCode", "GT1"), ("checkpointName", "Gate"), ("BuildingCode", "TORA"), ("Type", "1"), ("Facing", "2"))).Location());
+            var list = await admin.Page("/Checkpoint/List");
+            Assert.Contains("<td>1</td><td>2</td>", list);
+            var id = Guid.Parse(list.IdAfter("DeleteCheckpoint?cId="));
             var qr = await admin.GetAsync("/Checkpoint/GetQrcodeById?id=" + id);
             Assert.Equal("image/png", qr.Content.Headers.ContentType?.MediaType);
             var guard = Guid.NewGuid();

@@ -19,9 +19,13 @@ namespace RMS.Tests
             Assert.Contains("Ana Vera", await admin.Page(filter + Unit));
             Assert.DoesNotContain("Ana Vera", await admin.Page(filter + Guid.NewGuid()));
             Assert.Contains("Ana Vera", await admin.Page($"/Visitor/List?byFilter=true&FromDate={today}&ToDate={today}&Building={Building}"));
+            Assert.Contains("Ana Vera", await admin.Page($"/Visitor/List?byFilter=true&FromDate={today}&ToDate={today}"));
             Assert.Contains("\"unitNumber\"", await (await admin.Post("/Visitor/AjaxMethod", ("buildingId", Building))).Content.ReadAsStringAsync());
-            var id = (await admin.Page("/Visitor/List")).IdAfter("DeleteVisitor?vId=");
+            var list = await admin.Page("/Visitor/List");
+            var id = list.IdAfter("DeleteVisitor?vId=");
             await admin.GetAsync("/Visitor/DeleteVisitor?vId=" + id);
+            Assert.Contains("Ana Vera", await admin.Page("/Visitor/List"));
+            await admin.Submit(list, "/Visitor/DeleteVisitor?vId=" + id);
             Assert.DoesNotContain("Ana Vera", await admin.Page("/Visitor/List"));
         }
 
@@ -33,6 +37,9 @@ namespace RMS.Tests
                 ("Nacionality", "EC"), ("phoneNumber1", "0999"), ("email", "tom@rms.local"), ("Address", "Main"), ("TechStatus", "1"));
             Assert.Contains("Technician added", saved.Location());
             Assert.Contains("Tom Fix", await admin.Page("/Technician/List"));
+            await admin.Post("/Technician/Add", ("Fname", "Tom"), ("Lname", "Fix"), ("BirthDate", "1991-01-01"), ("Gender", "1"),
+                ("Nacionality", "EC"), ("phoneNumber1", "0998"), ("email", "tom2@rms.local"), ("Address", "Side"), ("TechStatus", "1"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(await admin.Page("/Technician/List"), "<td>Tom Fix</td>"));
             var today = DateTime.Today.ToString("yyyy-MM-dd");
             Assert.Contains("Tom Fix", await admin.Page($"/Technician/List?byFilter=true&FromDate={today}&ToDate={today}&TechStatus=Active"));
             Assert.DoesNotContain("Tom Fix", await admin.Page($"/Technician/List?byFilter=true&FromDate={today}&ToDate={today}&TechStatus=Inactive"));
@@ -57,6 +64,7 @@ namespace RMS.Tests
             var building = buildings.Substring(buildings.IndexOf("TUNI")).IdAfter("bId=");
             var added = await admin.Post("/Unit/View", ("BuildingId", building), ("ResidenceId", building), ("Units", "501"), ("Units", "502"), ("Units", ""));
             Assert.Contains("2 units added", added.Location());
+            Assert.Contains("rId=" + building, added.Location());
             Assert.Contains("Selecciona un edificio", (await admin.Post("/Unit/View", ("Units", "9"))).Location());
             var units = await admin.Page("/Unit/View?rId=" + building);
             var unit = units.IdAfter("DeleteUnit?uId=");
@@ -84,7 +92,10 @@ namespace RMS.Tests
             await admin.Post("/User/Add", ("Id", id), ("UserName", "jdoe"), ("Password", "secret1"), ("Email", "jdoe@rms.local"), ("Fname", "Johnny"),
                 ("Lname", "Doe"), ("phoneNumber1", "+593991112222"), ("phoneNumber2", "+593993334444"), ("Address", "Street 1"));
             Assert.Contains("Johnny Doe", await admin.Page("/User/List"));
+            var list = await admin.Page("/User/List");
             await admin.GetAsync("/User/DeleteUser?id=" + id);
+            Assert.Contains("Johnny", await admin.Page("/User/List"));
+            await admin.Submit(list, "/User/DeleteUser?id=" + id);
             Assert.DoesNotContain("Johnny", await admin.Page("/User/List"));
         }
     }

@@ -30,10 +30,12 @@ namespace RMS.Tests
                 ("Code", "SOL1"), ("Floor", "3"), ("ParkingSlot", "P7"));
             var list = await admin.Page("/Residence/List?city=Quito");
             Assert.Contains("Sol", list);
+            Assert.Contains("name=\"Condition.floor\"", list);
+            Assert.Matches("name=\"building_water\"[^>]*>\\s*<p>Water</p>", await admin.Page("/Residence/Add"));
             Assert.DoesNotContain("Av 1", await admin.Page("/Residence/List?city=Cuenca"));
             Assert.Contains("P7 Sol", await admin.Page("/Residence/ParkingList"));
             var id = list.IdAfter("Add?resId=");
-            Assert.Contains("data:image/png;base64,", await admin.Page("/Residence/GetQrcodeById?id=" + id));
+            Assert.Contains("data:image/jpeg;base64,", await admin.Page("/Residence/GetQrcodeById?id=" + id));
             Assert.Equal("deed of Sol", await admin.Page("/Residence/GetDocumentById?id=" + id));
             Assert.Contains("Successfully", (await admin.GetAsync("/Residence/DeleteResidence?resId=" + id)).Location());
             Assert.Contains("Not Found", await admin.Page("/Residence/GetQrcodeById?id=" + id));
@@ -58,7 +60,7 @@ namespace RMS.Tests
             var admin = await app.Admin();
             await admin.Post("/Facility/Add", ("Name", "Gym"), ("Capacity", "5"));
             var facility = (await admin.Page("/Facility/List")).IdAfter("DeleteFacility?fId=");
-            await admin.PostFile("/ServiceProvider/Add", "item.ImageFile", "logo", ("Name", "FitCo"));
+            await admin.PostFile("/ServiceProvider/Add", "ProviderImage[0].ImageFile", "logo", ("Name", "FitCo"));
             var provider = (await admin.Page("/ServiceProvider/List")).IdAfter("DeleteServiceProvider?sId=");
             (string, string)[] times = { ("StartTime", "2026-12-30T10:00"), ("EndTime", "2026-12-30T11:00") };
             var none = await (await admin.Post("/Slot/Add", times)).Content.ReadAsStringAsync();
@@ -75,7 +77,8 @@ namespace RMS.Tests
         public async Task Service_provider_is_added_and_deleted()
         {
             var admin = await app.Admin();
-            await admin.PostFile("/ServiceProvider/Add", "item.ImageFile", "logo", ("Name", "CleanCo"));
+            Assert.Contains("name=\"ProviderImage[0].ImageFile\"", await admin.Page("/ServiceProvider/Add"));
+            await admin.PostFile("/ServiceProvider/Add", "ProviderImage[0].ImageFile", "logo", ("Name", "CleanCo"));
             var list = await admin.Page("/ServiceProvider/List");
             Assert.Contains("CleanCo", list);
             var id = list.Substring(list.IndexOf("CleanCo")).IdAfter("DeleteServiceProvider?sId=");

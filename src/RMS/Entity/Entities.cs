@@ -120,6 +120,7 @@ namespace RMS.Entity.Entities
         public string CheckpointName { get; set; }
         public string BuildingCode { get; set; }
         public int Type { get; set; }
+        public int Facing { get; set; }
         public string QrCodePath { get; set; }
         public DateTime CreatedOn { get; set; }
     }

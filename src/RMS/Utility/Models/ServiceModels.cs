@@ -101,6 +101,7 @@ namespace RMS.Utility.Models
         public string CheckpointName { get; set; }
         public string BuildingCode { get; set; }
         public int Type { get; set; }
+        public int Facing { get; set; }
         public string QrCodePath { get; set; }
         public DateTime CreatedOn { get; set; }
     }

@@ -195,7 +195,7 @@ namespace RMS.Web.Controllers
                     Building = Guid.Parse(item.Building),
                     PaidAmount = item.PaidAmount,
                     AcctId = Guid.Parse(item.AcctId),
-                    PaymentOn = item.PaymentOn != null ? Convert.ToDateTime(item.PaymentOn) : null,
+                    PaymentOn = item.PaymentOn != null && item.PaymentOn != "" ? Convert.ToDateTime(item.PaymentOn) : null,
                     UniqueNo = item.UniqueNo,
                     UnitName = item.UnitName,
                     Unit = Guid.Parse(item.Unit),
@@ -205,8 +205,8 @@ namespace RMS.Web.Controllers
                     CreatedBy = item.CreatedBy != null && item.CreatedBy != "" ? Guid.Parse(item.CreatedBy) : null,
                     UpadtedBy = item.UpadtedBy != null && item.UpadtedBy != "" ? Guid.Parse(item.UpadtedBy) : null,
                     LocationId = item.LocationId,
-                    CreatedOn = item.CreatedOn != null ? Convert.ToDateTime(item.CreatedOn) : null,
-                    UpdatedOn = item.UpadtedOn != null ? Convert.ToDateTime(item.UpadtedOn) : null,
+                    CreatedOn = item.CreatedOn != null && item.CreatedOn != "" ? Convert.ToDateTime(item.CreatedOn) : null,
+                    UpdatedOn = item.UpadtedOn != null && item.UpadtedOn != "" ? Convert.ToDateTime(item.UpadtedOn) : null,
 
                 });
 
@@ -257,7 +257,7 @@ namespace RMS.Web.Controllers
                     Building = Guid.Parse(item.Building),
                     PaidAmount = item.PaidAmount,
                     AcctId = Guid.Parse(item.AcctId),
-                    PaymentOn = item.PaymentOn != null ? Convert.ToDateTime(item.PaymentOn) : null,
+                    PaymentOn = item.PaymentOn != null && item.PaymentOn != "" ? Convert.ToDateTime(item.PaymentOn) : null,
                     UniqueNo = item.UniqueNo,
                     UnitName = item.UnitName,
                     Unit = Guid.Parse(item.Unit),
@@ -267,8 +267,8 @@ namespace RMS.Web.Controllers
                     CreatedBy = item.CreatedBy != null && item.CreatedBy != "" ? Guid.Parse(item.CreatedBy) : null,
                     UpadtedBy = item.UpadtedBy != null && item.UpadtedBy != "" ? Guid.Parse(item.UpadtedBy) : null,
                     LocationId = item.LocationId,
-                    CreatedOn = item.CreatedOn != null ? Convert.ToDateTime(item.CreatedOn) : null,
-                    UpdatedOn = item.UpadtedOn != null ? Convert.ToDateTime(item.UpadtedOn) : null,
+                    CreatedOn = item.CreatedOn != null && item.CreatedOn != "" ? Convert.ToDateTime(item.CreatedOn) : null,
+                    UpdatedOn = item.UpadtedOn != null && item.UpadtedOn != "" ? Convert.ToDateTime(item.UpadtedOn) : null,
 
                 });
 
@@ -278,7 +278,7 @@ namespace RMS.Web.Controllers
                 ViewBag.FromDate = FromDate;
                 ViewBag.ToDate = ToDate;
 
-                accountsListVM.Accounts = accountsListVM.Accounts.Where(p => p.CreatedOn >= FromDate.AddDays(-1) && p.CreatedOn <= ToDate.AddDays(1)).ToList();
+                accountsListVM.Accounts = accountsListVM.Accounts.Where(p => p.CreatedOn >= FromDate && p.CreatedOn < ToDate.AddDays(1)).ToList();
             }
             if (PaymentFor !=0)
             {
@@ -348,7 +348,7 @@ namespace RMS.Web.Controllers
                     Building = Guid.Parse(item.Building),
                     PaidAmount = item.PaidAmount,
                     AcctId = Guid.Parse(item.AcctId),
-                    PaymentOn = item.PaymentOn != null ? Convert.ToDateTime(item.PaymentOn) : null,
+                    PaymentOn = item.PaymentOn != null && item.PaymentOn != "" ? Convert.ToDateTime(item.PaymentOn) : null,
                     UniqueNo = item.UniqueNo,
                     UnitName = item.UnitName,
                     Unit = Guid.Parse(item.Unit),
@@ -358,8 +358,8 @@ namespace RMS.Web.Controllers
                     CreatedBy = item.CreatedBy != null && item.CreatedBy != "" ? Guid.Parse(item.CreatedBy) : null,
                     UpadtedBy = item.UpadtedBy != null && item.UpadtedBy != "" ? Guid.Parse(item.UpadtedBy) : null,
                     LocationId = item.LocationId,
-                    CreatedOn = item.CreatedOn != null ? Convert.ToDateTime(item.CreatedOn) : null,
-                    UpdatedOn = item.UpadtedOn != null ? Convert.ToDateTime(item.UpadtedOn) : null,
+                    CreatedOn = item.CreatedOn != null && item.CreatedOn != "" ? Convert.ToDateTime(item.CreatedOn) : null,
+                    UpdatedOn = item.UpadtedOn != null && item.UpadtedOn != "" ? Convert.ToDateTime(item.UpadtedOn) : null,
 
                 });
 

@@ -236,8 +236,8 @@ namespace RMS.Web.Controllers
                     CreatedBy = item.CreatedBy != null && item.CreatedBy != "" ? Guid.Parse(item.CreatedBy) : null,
                     UpdatedBy = item.UpadtedBy != null && item.UpadtedBy != "" ? Guid.Parse(item.UpadtedBy) : null,
                     LocationId = item.LocationId,
-                    CreatedOn = item.CreatedOn != null ? Convert.ToDateTime(item.CreatedOn) : null,
-                    UpdatedOn = item.UpadtedOn != null ? Convert.ToDateTime(item.UpadtedOn) : null,
+                    CreatedOn = item.CreatedOn != null && item.CreatedOn != "" ? Convert.ToDateTime(item.CreatedOn) : null,
+                    UpdatedOn = item.UpadtedOn != null && item.UpadtedOn != "" ? Convert.ToDateTime(item.UpadtedOn) : null,
 
                 });
 
@@ -247,7 +247,7 @@ namespace RMS.Web.Controllers
                 ViewBag.FromDate = FromDate;
                 ViewBag.ToDate = ToDate;
 
-                announcementListVM.Announcement = announcementListVM.Announcement.Where(p => p.CreatedOn >= FromDate.AddDays(-1) && p.CreatedOn <= ToDate.AddDays(1)).ToList();
+                announcementListVM.Announcement = announcementListVM.Announcement.Where(p => p.CreatedOn >= FromDate && p.CreatedOn < ToDate.AddDays(1)).ToList();
             }
             if (Building != Guid.Empty)
             {
@@ -304,7 +304,8 @@ namespace RMS.Web.Controllers
         /// </summary>
         /// <param name="aId"></param>
         /// <returns></returns>
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteAnnouncement(Guid aId)
         {
 

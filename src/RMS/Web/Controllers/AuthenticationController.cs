@@ -90,7 +90,8 @@ namespace RMS.Web.Controllers
                         HttpContext.Response.Cookies.Append("jwtToken", authResult.UserRes.Token, new CookieOptions()
                         {
                             Expires = DateTimeOffset.Now.AddHours(1),
-
+                            HttpOnly = true,
+                            Secure = true,
                         });
                     }
                     HttpContext.Session.SetString("JsonToken", authResult.UserRes.Token);
@@ -128,7 +129,7 @@ namespace RMS.Web.Controllers
         /// Signout request
         /// </summary>
         /// <returns></returns>
-        public IActionResult Logout()
+        public async Task<IActionResult> Logout()
         {
             if (Request.Cookies["jwtToken"] != null)
             {
@@ -139,7 +140,7 @@ namespace RMS.Web.Controllers
                 Expires = DateTimeOffset.Now.AddHours(1),
 
             });
-            HttpContext.SignOutAsync(Microsoft.AspNetCore.Authentication.Cookies.CookieAuthenticationDefaults.AuthenticationScheme);
+            await HttpContext.SignOutAsync(Microsoft.AspNetCore.Authentication.Cookies.CookieAuthenticationDefaults.AuthenticationScheme);
 
             return RedirectToAction("SignIn", "Authentication");
 
@@ -241,20 +242,21 @@ namespace RMS.Web.Controllers
             {
                 UserVM userVM = new UserVM();
                 userVM.Password = PasswordHelper.EncodePasswordBase64(resetPasswordVM.Password);
-                userVM.UserName = resetPasswordVM.UserName;
-                userVM.Email = resetPasswordVM.Email;
+                userVM.UserName = response.UserName;
+                userVM.Email = response.Email;
+                ResultRes result = null;
 
                 if (resetPasswordVM.IsAdmin == true)
                 {
 
                     UserGrpcService.UserGrpcServiceClient userGrpc = new UserGrpcService.UserGrpcServiceClient(ServiceHelper.GrpcChannel);
-                    var result = await userGrpc.UpdatePasswordAsync(userVM);
+                    result = await userGrpc.UpdatePasswordAsync(userVM);
 
                 }
                 else if ((resetPasswordVM.IsAdmin == false && Miscellaneous.CheckResidentUser(userVM.Email) == true))
                 {
                     UserGrpcService.UserGrpcServiceClient userGrpc = new UserGrpcService.UserGrpcServiceClient(ServiceHelper.GrpcChannel);
-                    var result = await userGrpc.UpdatePasstoResidentAsync(userVM);
+                    result = await userGrpc.UpdatePasstoResidentAsync(userVM);
 
                     //Send Email              
                     string ActionUrl = System.Configuration.ConfigurationManager.AppSettings["BaseURL"] + "/Authentication/SignIn";
@@ -270,6 +272,8 @@ namespace RMS.Web.Controllers
                     EmailHelper emailHelper = new EmailHelper();
                     var response1 = await emailHelper.PostEmailDataAsync(templateEmailVM);
                 }
+                if (result?.Status != "Success")
+                    return RedirectToAction("SignIn", "Authentication", new { msg = "*Password Not Reset, Please Try Again", Status = "Error" });
 
                 if (resetPasswordVM.IsAdmin)
                     

@@ -124,8 +124,8 @@ namespace RMS.Web.Controllers
                     CreatedBy = item.CreatedBy != null && item.CreatedBy != "" ? Guid.Parse(item.CreatedBy) : null,
                     UpdatedBy = item.UpadtedBy != null && item.UpadtedBy != "" ? Guid.Parse(item.UpadtedBy) : null,
                     LocationId = item.LocationId,
-                    CreatedOn = item.CreatedOn != null ? Convert.ToDateTime(item.CreatedOn) : null,
-                    UpdatedOn = item.UpadtedOn != null ? Convert.ToDateTime(item.UpadtedOn) : null,
+                    CreatedOn = item.CreatedOn != null && item.CreatedOn != "" ? Convert.ToDateTime(item.CreatedOn) : null,
+                    UpdatedOn = item.UpadtedOn != null && item.UpadtedOn != "" ? Convert.ToDateTime(item.UpadtedOn) : null,
 
                 });
 
@@ -148,7 +148,8 @@ namespace RMS.Web.Controllers
         /// </summary>
         /// <param name="bId"></param>
         /// <returns></returns>
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteBuilding(Guid bId)
         {
 

@@ -120,16 +120,16 @@ namespace RMS.Web.Controllers
             string url = Code;
 
             // Create a QR Code generator instance
-            QRCodeGenerator qrGenerator = new QRCodeGenerator();
+            using QRCodeGenerator qrGenerator = new QRCodeGenerator();
 
             // Generate the QR Code data for the URL
-            QRCodeData qrCodeData = qrGenerator.CreateQrCode(url, QRCodeGenerator.ECCLevel.Q);
+            using QRCodeData qrCodeData = qrGenerator.CreateQrCode(url, QRCodeGenerator.ECCLevel.Q);
 
             // Create a QR Code instance using the generated data
-            QRCode qrCode = new QRCode(qrCodeData);
+            using QRCode qrCode = new QRCode(qrCodeData);
 
             // Create a bitmap (you can use other output formats, such as PNG)
-            Bitmap qrCodeBitmap = qrCode.GetGraphic(5); // Resize to 5x the module size
+            using Bitmap qrCodeBitmap = qrCode.GetGraphic(5); // Resize to 5x the module size
 
             // Convert the Bitmap to a byte array (PNG format)
             using (MemoryStream ms = new MemoryStream())

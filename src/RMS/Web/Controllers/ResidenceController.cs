@@ -134,7 +134,7 @@ namespace RMS.Web.Controllers
                     bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
                 // ToArray copies the whole buffer regardless of stream position; Base64 turns each
                 // three bytes into four characters, so 300 bytes become 400 characters.
-                return "data:image/png;base64," + Convert.ToBase64String(stream.ToArray());
+                return "data:image/jpeg;base64," + Convert.ToBase64String(stream.ToArray());
             }
 
 

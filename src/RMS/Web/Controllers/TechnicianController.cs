@@ -190,14 +190,16 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> DeleteTechnician(Guid tId)
         {
             var response = await WebApiHelper.PrepApiCall($"technician/delete/{tId}", Request);
-            return RedirectToAction(nameof(List));
+            dynamic result = JsonConvert.DeserializeObject<dynamic>(response.Content.ReadAsStringAsync().Result);
+            return RedirectToAction(nameof(List), new { msg = (string)result.message, Status = (string)result.status });
         }
 
         [HttpGet]
         public async Task<IActionResult> DeleteTechnicianDocument(Guid tdId, Guid tId)
         {
             var response = await WebApiHelper.PrepApiCall($"technician/document/delete/{tId}/{tdId}", Request);
-            return RedirectToAction(nameof(List));
+            dynamic result = JsonConvert.DeserializeObject<dynamic>(response.Content.ReadAsStringAsync().Result);
+            return RedirectToAction(nameof(List), new { msg = (string)result.message, Status = (string)result.status });
         }
 
     }

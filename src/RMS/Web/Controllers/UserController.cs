@@ -191,7 +191,8 @@ namespace RMS.Web.Controllers
             await new EmailHelper().PostEmailDataAsync(templateEmailVM);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteUser(Guid id)
         {
             var res = await WebApiHelper.PrepApiCall($"user/delete/{id}", Request);

@@ -33,7 +33,7 @@ namespace RMS.Web.Controllers
                 {
                     result = result.Where(f => f.Created_at.Date >= FromDate
                                         && f.Created_at.Date <= ToDate
-                                        && f.VisitorResidanceDTO.Id == Unit
+                                        && (Unit == Guid.Empty || f.VisitorResidanceDTO.Id == Unit)
                                         ).ToList();
                 }
                 else if (Unit == Guid.Empty)
@@ -100,7 +100,8 @@ namespace RMS.Web.Controllers
         }
 
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteVisitor(Guid vId)
         {
             var response = await WebApiHelper.PrepApiCall($"visitor/delete/{vId}", Request, new { });
