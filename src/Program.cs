@@ -17,6 +17,13 @@ builder.Services.AddAuthentication(CookieAuthenticationDefaults.AuthenticationSc
 {
     options.LoginPath = "/Authentication/SignIn";
     options.AccessDeniedPath = "/Error/PermissionDenied";
+    // The ids and token that pages read are kept in the session; once it has expired, sign in again.
+    options.Events.OnValidatePrincipal = context =>
+    {
+        if (context.HttpContext.Session.GetString(WC.SessionId) == null)
+            context.RejectPrincipal();
+        return Task.CompletedTask;
+    };
 });
 builder.Services.AddSession();
 builder.Services.AddMemoryCache();

@@ -211,7 +211,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"house-floor\">\r\n                        <input type=\"number\" name=\"building_floor\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"building_floor\">\r\n                        <input type=\"number\" name=\"building_floor\" id=\"building_floor\" placeholder=\"");
 #nullable restore
 #line 35 "/Views/Residence/Add.cshtml"
                                                                                                 Write(Localizer.GetTranslation("Nsp"));
@@ -227,7 +227,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"house-floor\">\r\n                        <input type=\"number\" name=\"building_living_area\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"building_living_area\">\r\n                        <input type=\"number\" name=\"building_living_area\" id=\"building_living_area\" placeholder=\"");
 #nullable restore
 #line 41 "/Views/Residence/Add.cshtml"
                                                                                                       Write(Localizer.GetTranslation("Nsp"));
@@ -243,7 +243,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"house-floor\">\r\n                        <input type=\"number\" name=\"building_non_living_area\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"building_non_living_area\">\r\n                        <input type=\"number\" name=\"building_non_living_area\" id=\"building_non_living_area\" placeholder=\"");
 #nullable restore
 #line 47 "/Views/Residence/Add.cshtml"
                                                                                                           Write(Localizer.GetTranslation("Nsp"));
@@ -259,7 +259,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"house-floor\">\r\n                        <input type=\"number\" name=\"building_common_area_participation\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"building_common_area_participation\">\r\n                        <input type=\"number\" name=\"building_common_area_participation\" id=\"building_common_area_participation\" placeholder=\"");
 #nullable restore
 #line 53 "/Views/Residence/Add.cshtml"
                                                                                                                 Write(Localizer.GetTranslation("Nsp"));
@@ -275,7 +275,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"house-floor\">\r\n                        <input type=\"number\" name=\"building_area_without_common_areas\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"floor\">\r\n                    <label for=\"building_area_without_common_areas\">\r\n                        <input type=\"number\" name=\"building_area_without_common_areas\" id=\"building_area_without_common_areas\" placeholder=\"");
 #nullable restore
 #line 59 "/Views/Residence/Add.cshtml"
                                                                                                                 Write(Localizer.GetTranslation("Nsp"));
@@ -291,7 +291,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n            </div>\r\n        </div>\r\n        <div class=\"params_division\">\r\n            <h3>Оплата по зданию</h3>\r\n            <hr>\r\n            <div class=\"payment_process\">\r\n                <div class=\"name_of_payment_process\">\r\n                    <label for=\"water_supply_management_by_site\">\r\n                        <input type=\"number\" name=\"building_water\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n            </div>\r\n        </div>\r\n        <div class=\"params_division\">\r\n            <h3>Оплата по зданию</h3>\r\n            <hr>\r\n            <div class=\"payment_process\">\r\n                <div class=\"name_of_payment_process\">\r\n                    <label for=\"building_water\">\r\n                        <input type=\"number\" name=\"building_water\" id=\"building_water\" placeholder=\"");
 #nullable restore
 #line 72 "/Views/Residence/Add.cshtml"
                                                                                                 Write(Localizer.GetTranslation("Price"));
@@ -307,7 +307,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"sum_payment_process\">\r\n                    <label for=\"home-water-supply-managed-by-site\">\r\n                        <input type=\"number\" name=\"building_heat\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"sum_payment_process\">\r\n                    <label for=\"building_heat\">\r\n                        <input type=\"number\" name=\"building_heat\" id=\"building_heat\" placeholder=\"");
 #nullable restore
 #line 78 "/Views/Residence/Add.cshtml"
                                                                                             Write(Localizer.GetTranslation("Price"));
@@ -323,7 +323,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n            </div>\r\n            <div class=\"payment_process\">\r\n                <div class=\"name_of_payment_process\">\r\n                    <label for=\"water_supply_management_by_site\">\r\n                        <input type=\"number\" name=\"building_gas\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n            </div>\r\n            <div class=\"payment_process\">\r\n                <div class=\"name_of_payment_process\">\r\n                    <label for=\"building_gas\">\r\n                        <input type=\"number\" name=\"building_gas\" id=\"building_gas\" placeholder=\"");
 #nullable restore
 #line 86 "/Views/Residence/Add.cshtml"
                                                                                              Write(Localizer.GetTranslation("Price"));
@@ -339,7 +339,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"sum_payment_process\">\r\n                    <label for=\"home-water-supply-managed-by-site\">\r\n                        <input type=\"number\" name=\"building_electricity\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"sum_payment_process\">\r\n                    <label for=\"building_electricity\">\r\n                        <input type=\"number\" name=\"building_electricity\" id=\"building_electricity\" placeholder=\"");
 #nullable restore
 #line 92 "/Views/Residence/Add.cshtml"
                                                                                                   Write(Localizer.GetTranslation("Price"));
@@ -355,7 +355,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n            </div>\r\n            <div class=\"payment_process\">\r\n                <div class=\"name_of_payment_process\">\r\n                    <label for=\"water_supply_management_by_site\">\r\n                        <input type=\"number\" name=\"building_waste_water\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n            </div>\r\n            <div class=\"payment_process\">\r\n                <div class=\"name_of_payment_process\">\r\n                    <label for=\"building_waste_water\">\r\n                        <input type=\"number\" name=\"building_waste_water\" id=\"building_waste_water\" placeholder=\"");
 #nullable restore
 #line 100 "/Views/Residence/Add.cshtml"
                                                                                                    Write(Localizer.GetTranslation("Price"));
@@ -371,7 +371,7 @@ Write(Localizer.GetTranslation("Create_res_subtitle"));
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"sum_payment_process\">\r\n                    <label for=\"home-water-supply-managed-by-site\">\r\n                        <input type=\"number\" name=\"building_conditioning\" id=\"house-floor\" placeholder=\"");
+            WriteLiteral("</p>\r\n                    </label>\r\n                </div>\r\n                <div class=\"sum_payment_process\">\r\n                    <label for=\"building_conditioning\">\r\n                        <input type=\"number\" name=\"building_conditioning\" id=\"building_conditioning\" placeholder=\"");
 #nullable restore
 #line 106 "/Views/Residence/Add.cshtml"
                                                                                                     Write(Localizer.GetTranslation("Price"));
