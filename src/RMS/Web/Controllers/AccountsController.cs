@@ -112,8 +112,7 @@ namespace RMS.Web.Controllers
         {
             AccountsGrpcService.AccountsGrpcServiceClient accountGrpc = new AccountsGrpcService.AccountsGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await accountGrpc.AddorEditAsync(accountsVM);
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("Add", "Accounts", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("Add", "Accounts", new { msg = result.Message, Status = result.Status });
 
         }
 
@@ -133,8 +132,7 @@ namespace RMS.Web.Controllers
             AccountsGrpcService.AccountsGrpcServiceClient accountsGrpc = new AccountsGrpcService.AccountsGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await accountsGrpc.UpdateAsync(accountsVM);
 
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("List", "Accounts", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("List", "Accounts", new { msg = result.Message, Status = result.Status });
 
         }
 
@@ -145,8 +143,7 @@ namespace RMS.Web.Controllers
             AccountsGrpcService.AccountsGrpcServiceClient accountsGrpc = new AccountsGrpcService.AccountsGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await accountsGrpc.UpdateAsync(accountsVM);
 
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("List", "Accounts", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("List", "Accounts", new { msg = result.Message, Status = result.Status });
 
         }
         #endregion
@@ -319,8 +316,7 @@ namespace RMS.Web.Controllers
             AccountsReq accountsReq = new AccountsReq();
             accountsReq.AcctId = aId.ToString();
             var result = await accountsGrpc.DeleteAsync(accountsReq);
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("AccountList", "Accounts", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("AccountList", "Accounts", new { msg = result.Message, Status = result.Status });
         }
 
         #endregion

@@ -139,8 +139,7 @@ namespace RMS.Web.Controllers
         {
             AnnouncementGrpcService.AnnouncementGrpcServiceClient announcementGrpc = new AnnouncementGrpcService.AnnouncementGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await announcementGrpc.AddorEditAsync(announcementVM);
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("Add", "Announcement", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("Add", "Announcement", new { msg = result.Message, Status = result.Status });
 
         }
 
@@ -314,8 +313,7 @@ namespace RMS.Web.Controllers
             AnnouncementReq announcementReq = new AnnouncementReq();
             announcementReq.AId = aId.ToString();
             var result = await announcementGrpc.DeleteAsync(announcementReq);
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("List", "Announcement", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("List", "Announcement", new { msg = result.Message, Status = result.Status });
         }
 
         #endregion

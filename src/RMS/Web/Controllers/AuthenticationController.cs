@@ -393,10 +393,9 @@ namespace RMS.Web.Controllers
             req.Password = HttpContext.Session.GetString("Password");
             req.RefreshToken = HttpContext.Session.GetString("RefToken");
             var result = await authenticationServiceClient.RefreshTokenAsync(req);
-            string[] res = result.Status == "" ? new[] { result.Message } : new[] { result.Message, result.Status };
-            if (res.Length > 1)
+            if (result.Status != "")
             {
-                return RedirectToAction("SignIn", "Authentication",new { msg = res[0], Status = res[1] });
+                return RedirectToAction("SignIn", "Authentication",new { msg = result.Message, Status = result.Status });
             }
 
             return PartialView(CrudConstants.SuperAdminDashboard);

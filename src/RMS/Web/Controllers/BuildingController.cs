@@ -75,8 +75,7 @@ namespace RMS.Web.Controllers
         {
             BuildingGrpcService.BuildingGrpcServiceClient buildingGrpc = new BuildingGrpcService.BuildingGrpcServiceClient(ServiceHelper.GrpcChannel);
             var result = await buildingGrpc.AddorEditAsync(buildingVM);
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("Add", "Building", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("Add", "Building", new { msg = result.Message, Status = result.Status });
         }
 
         #endregion
@@ -158,8 +157,7 @@ namespace RMS.Web.Controllers
             BuildingReq buildingReq = new BuildingReq();
             buildingReq.BId = bId.ToString();
             var result = await buildingGrpc.DeleteAsync(buildingReq);
-            string[] res = { result.Message, result.Status };
-            return RedirectToAction("List", "Building", new { msg = res[0], Status = res[1] });
+            return RedirectToAction("List", "Building", new { msg = result.Message, Status = result.Status });
         }
 
         #endregion
