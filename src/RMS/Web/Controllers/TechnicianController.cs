@@ -140,7 +140,7 @@ namespace RMS.Web.Controllers
             }
 
 
-            var technicianList = await WebApiHelper.PrepApiCall($"technician/get/List/construct/{Guid.Parse(HttpContext.Session.GetString("SessionConstructId"))}", Request);
+            var technicianList = await WebApiHelper.PrepApiCall($"technician/get/List/construct/{Guid.Parse(HttpContext.Session.GetString(WC.SessionConstructCompanyId))}", Request);
 
             string techContent = technicianList.Content.ReadAsStringAsync().Result;
 

@@ -220,7 +220,7 @@ namespace RMS.Web.Controllers
             }).ToList();
 
             ViewBag.privateElevator = privateElevator;
-            var Data = await WebApiHelper.PrepApiCall($"Unit/get/List/admin/{HttpContext.Session.GetString("SessionId")}", Request);
+            var Data = await WebApiHelper.PrepApiCall($"Unit/get/List/admin/{HttpContext.Session.GetString(WC.SessionId)}", Request);
 
             string content = Data.Content.ReadAsStringAsync().Result;
 

@@ -98,7 +98,7 @@ namespace RMS.Web.Controllers
                 }
                 if (response.IsSuccessStatusCode)
                 {
-                    if (userVM.Id.ToString() == "00000000-0000-0000-0000-000000000000")
+                    if (userVM.Id == Guid.Empty)
                     {
                         await SendActivationMail(userVM);
                         TempData["Status"] = (string)data.status;
@@ -152,7 +152,7 @@ namespace RMS.Web.Controllers
 
             IEnumerable<UserViewModel> allUsers = new List<UserViewModel>();
 
-            var allUserResponse = await WebApiHelper.PrepApiCall($"user/get/List/{Guid.Parse(HttpContext.Session.GetString("SessionId"))}", Request);
+            var allUserResponse = await WebApiHelper.PrepApiCall($"user/get/List/{Guid.Parse(HttpContext.Session.GetString(WC.SessionId))}", Request);
 
             string allUserresult = allUserResponse.Content.ReadAsStringAsync().Result;
 

@@ -22,7 +22,7 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> List(string msg, string Status, DateTime FromDate, DateTime ToDate, Guid Building, Guid Unit, string ListStatus, bool byFilter)
         {
-            var Data = await WebApiHelper.PrepApiCall($"visitor/get/user/{Guid.Parse(HttpContext.Session.GetString("SessionUserId"))}", Request);
+            var Data = await WebApiHelper.PrepApiCall($"visitor/get/user/{Guid.Parse(HttpContext.Session.GetString(WC.SessionUserId))}", Request);
 
             string content = Data.Content.ReadAsStringAsync().Result;
             var result = JsonConvert.DeserializeObject<List<Visitor>>(content);
