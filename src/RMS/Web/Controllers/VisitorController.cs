@@ -59,14 +59,14 @@ namespace RMS.Web.Controllers
                 TempData["Msg"] = msg;
             }
 
-            var building = JsonConvert.DeserializeObject<IEnumerable<BuildingViewModel>>(
+            var buildings = JsonConvert.DeserializeObject<IEnumerable<BuildingViewModel>>(
                     (await WebApiHelper.PrepApiCall("building/get/all/{id}", Request, new { id = "" })).Content.ReadAsStringAsync().Result);
 
 
             ViewBag.ListStatus = ListStatus;
 
             ViewBag.Building = new SelectList(
-                building
+                buildings
                 .Select(x => new
                 {
                     Value = x.Id,
@@ -74,14 +74,14 @@ namespace RMS.Web.Controllers
                 }).ToList(),
                 "Value", "Text");
 
-            ViewBag.Unit = new SelectList(building.Select(buildings =>
+            ViewBag.Unit = new SelectList(buildings.Select(building =>
             {
-                return buildings.Residence.Select(independence => new
+                return building.Residence.Select(residence => new
                 {
-                    independence.Id,
-                    independence.UnitNumber
+                    residence.Id,
+                    residence.UnitNumber
                 });
-            }).SelectMany(independence => independence).ToList(), "Id", "UnitNumber");
+            }).SelectMany(residences => residences).ToList(), "Id", "UnitNumber");
 
             return View(result);
 
