@@ -104,16 +104,16 @@ namespace RMS.Web.Controllers
         public async Task<JsonResult> AjaxMethod(string buildingId)
         {
 
-            List<UnitVM> listbuildingVM = new List<UnitVM>();
+            List<UnitVM> listUnitVM = new List<UnitVM>();
 
-            UnitGrpcService.UnitGrpcServiceClient buildingGrpc = new UnitGrpcService.UnitGrpcServiceClient(ServiceHelper.GrpcChannel);
-            DDUnitListReq buildingReq = new DDUnitListReq();
-            buildingReq.BId = buildingId;
-            var building = await buildingGrpc.GetUnitsByBuildingAsync(buildingReq);
+            UnitGrpcService.UnitGrpcServiceClient unitGrpc = new UnitGrpcService.UnitGrpcServiceClient(ServiceHelper.GrpcChannel);
+            DDUnitListReq reqUnit = new DDUnitListReq();
+            reqUnit.BId = buildingId;
+            var unitRes = await unitGrpc.GetUnitsByBuildingAsync(reqUnit);
 
-            foreach (var item in building.Response)
+            foreach (var item in unitRes.Response)
             {
-                listbuildingVM.Add(new UnitVM
+                listUnitVM.Add(new UnitVM
                 {
                     UId = Guid.Parse(item.UId),
                     UName = item.UName
@@ -123,7 +123,7 @@ namespace RMS.Web.Controllers
 
             }
 
-            return Json(listbuildingVM);
+            return Json(listUnitVM);
         }
         #endregion
 
