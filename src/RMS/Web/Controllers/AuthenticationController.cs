@@ -198,7 +198,7 @@ namespace RMS.Web.Controllers
                     templateEmailVM.TemplateIdOrPath = Utility.Models.Enum.EmailTemplateType.ResetPassword.ToString();
                     templateEmailVM.ListString = ListString;
                     EmailHelper emailHelper = new EmailHelper();
-                    var response1 = await emailHelper.PostEmailDataAsync(templateEmailVM);
+                    await emailHelper.PostEmailDataAsync(templateEmailVM);
                 }
             }
 
@@ -270,7 +270,7 @@ namespace RMS.Web.Controllers
                     templateEmailVM.TemplateIdOrPath = Utility.Models.Enum.EmailTemplateType.ResetPassword.ToString();
                     templateEmailVM.ListString = ListString;
                     EmailHelper emailHelper = new EmailHelper();
-                    var response1 = await emailHelper.PostEmailDataAsync(templateEmailVM);
+                    await emailHelper.PostEmailDataAsync(templateEmailVM);
                 }
                 if (result?.Status != "Success")
                     return RedirectToAction("SignIn", "Authentication", new { msg = "*Password Not Reset, Please Try Again", Status = "Error" });
@@ -342,13 +342,13 @@ namespace RMS.Web.Controllers
                     {
 
                         UserGrpcService.UserGrpcServiceClient userGrpc = new UserGrpcService.UserGrpcServiceClient(ServiceHelper.GrpcChannel);
-                        var result = await userGrpc.UpdatePasswordAsync(userVM);
+                        await userGrpc.UpdatePasswordAsync(userVM);
 
                     }
                     else if ((activateAdminVM.IsAdmin == false && Miscellaneous.CheckResidentUser(userVM.Email) == true))
                     {
                         UserGrpcService.UserGrpcServiceClient userGrpc = new UserGrpcService.UserGrpcServiceClient(ServiceHelper.GrpcChannel);
-                        var result = await userGrpc.UpdatePasstoResidentAsync(userVM);
+                        await userGrpc.UpdatePasstoResidentAsync(userVM);
                     }
 
                     return RedirectToAction("SignIn", "Authentication", new { msg = "Password Successfully Reset, Please Login using the New Password", Status = "Success" });

@@ -54,8 +54,6 @@ namespace RMS.Web.Controllers
             if (Slot.FacilityId == null)
             {
                 ModelState.AddModelError("FacilityId", "This is Rquired Field");
-                string msg = "You have not Entered in Proper Format";
-                string Status = SD.WARNING;
 
 
                 // Returning the view with the posted model keeps the user's entries and lets
@@ -65,8 +63,6 @@ namespace RMS.Web.Controllers
             if (Slot.ServiceProviderId == null)
             {
                 ModelState.AddModelError("ServiceProviderId", "This is Rquired Field");
-                string msg = "You have not Entered in Proper Format";
-                string Status = SD.WARNING;
 
 
                 return View(Slot);

@@ -51,8 +51,6 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> View(string msg, string Status, Guid rId)
         {
-            int startIndex = 1;
-            int endIndex = 50;
             var Data = await WebApiHelper.PrepApiCall($"Unit/get/List/building/{rId}", Request);
 
             string content = Data.Content.ReadAsStringAsync().Result;
@@ -276,7 +274,7 @@ namespace RMS.Web.Controllers
         [HttpGet]
         public async Task<IActionResult> DeleteUnit(Guid uId, Guid bId)
         {
-            var response = await WebApiHelper.PrepApiCall("unit/delete/{uId}", Request, new { uId = uId });
+            await WebApiHelper.PrepApiCall("unit/delete/{uId}", Request, new { uId = uId });
 
             return RedirectToAction(nameof(List));
 
@@ -286,7 +284,7 @@ namespace RMS.Web.Controllers
         public async Task<IActionResult> DeleteAllUnit(Guid bId, Guid rId)
         {
 
-            var response = await WebApiHelper.PrepApiCall("Units/delete/{bId}/{rId}", Request, new { bId = bId, rId = rId });
+            await WebApiHelper.PrepApiCall("Units/delete/{bId}/{rId}", Request, new { bId = bId, rId = rId });
             return RedirectToAction(nameof(View), new { rId = rId });
         }
         public class GetUnits

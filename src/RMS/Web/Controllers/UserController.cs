@@ -195,7 +195,7 @@ namespace RMS.Web.Controllers
         [ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteUser(Guid id)
         {
-            var res = await WebApiHelper.PrepApiCall($"user/delete/{id}", Request);
+            await WebApiHelper.PrepApiCall($"user/delete/{id}", Request);
 
             return RedirectToAction(nameof(List));
         }

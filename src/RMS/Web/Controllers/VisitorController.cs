@@ -104,7 +104,7 @@ namespace RMS.Web.Controllers
         [ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteVisitor(Guid vId)
         {
-            var response = await WebApiHelper.PrepApiCall($"visitor/delete/{vId}", Request, new { });
+            await WebApiHelper.PrepApiCall($"visitor/delete/{vId}", Request, new { });
             return RedirectToAction(nameof(List));
         }
     }
