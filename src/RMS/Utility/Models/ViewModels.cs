@@ -51,8 +51,6 @@ namespace RMS.Utility.Models
     {
         public string Token { get; set; }
         public bool IsAdmin { get; set; }
-        public string UserName { get; set; }
-        public string Email { get; set; }
         public string Password { get; set; }
     }
 
